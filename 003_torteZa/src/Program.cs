@@ -299,10 +299,11 @@ namespace torteZa
  return false;
  }
 
- // Try to ping Google's DNS server (8.8.8.8) with timeout
+ // Try to ping the host named by the TORTEZA_PING_HOST setting (Google's DNS server, 8.8.8.8, by default) with timeout
+ string pingHost = Environment.GetEnvironmentVariable("TORTEZA_PING_HOST") ?? "8.8.8.8";
  using (var ping = new System.Net.NetworkInformation.Ping())
  {
- var reply = ping.Send("8.8.8.8", 3000); // 3 second timeout
+ var reply = ping.Send(pingHost, 3000); // 3 second timeout
  if (reply != null && reply.Status == IPStatus.Success)
  {
  return true;
