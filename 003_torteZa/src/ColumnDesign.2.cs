@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraWizard;
 using GardaNia;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraSplashScreen;
 using DevExpress.Utils;
 using corbeldesigner;
 

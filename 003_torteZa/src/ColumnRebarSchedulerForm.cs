@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 using ClosedXML.Excel;
-using DevExpress.XtraSplashScreen;
 using torteZa.DgnUtil;
 using ETABSv1;
 using QuestPDF.Infrastructure;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraBars.Ribbon;
 using torteZa;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;

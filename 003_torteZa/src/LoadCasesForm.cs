@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using ETABSv1;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraBars;
 using ETABSv1;
 using System.Collections.Generic;
 using System.Threading.Tasks;
