@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace torteZa.Tests
+{
+    public class LargeFilesRemoverTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "lfr-" + Guid.NewGuid().ToString("N"));
+        private readonly LargeFilesRemoverForm form = new LargeFilesRemoverForm();
+
+        public LargeFilesRemoverTests()
+        {
+            Directory.CreateDirectory(root);
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(root, true);
+        }
+
+        private string MakeFile(string relativePath, long length)
+        {
+            string path = Path.Combine(root, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var fs = File.Create(path)) fs.SetLength(length);
+            return path;
+        }
+
+        private ListView List => Ui.Field<ListView>(form, "listViewFiles");
+        private string Status => Ui.Field<Label>(form, "lblStatus").Text;
+
+        [Fact]
+        public void Scan_lists_files_over_the_threshold_largest_first()
+        {
+            MakeFile("two.bin", 2 << 20);
+            MakeFile("sub/three.bin", 3 << 20);
+            MakeFile("sub/deep/one.bin", 1 << 20);
+            MakeFile("small.txt", 100);
+            Ui.Field<TextBox>(form, "txtFolderPath").Text = root;
+            Ui.Field<NumericUpDown>(form, "numSizeThreshold").Value = 1;
+
+            Ui.Field<Button>(form, "btnScan").PerformClick();
+            Ui.PumpUntil(() => Status.StartsWith("Scan complete"));
+
+            Assert.Equal(new[] { "three.bin", "two.bin", "one.bin" }, List.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal("3 MB", List.Items[0].SubItems[2].Text);
+        }
+
+        [Fact]
+        public void Duplicates_are_listed_by_name_and_size_and_a_checked_copy_is_deleted()
+        {
+            string first = MakeFile("a/report.pdf", 5000);
+            string second = MakeFile("b/REPORT.pdf", 5000);
+            MakeFile("c/report.pdf", 4999);
+            MakeFile("notes.txt", 5000);
+            Ui.Field<TextBox>(form, "txtFolderPath").Text = root;
+
+            Ui.Field<Button>(form, "btnFindDuplicates").PerformClick();
+            Ui.PumpUntil(() => Status.StartsWith("Found"));
+
+            Assert.Equal("Found 1 duplicate group(s) with 2 total file(s).", Status);
+            Assert.Equal(new[] { first, second }, List.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(p => p));
+            Assert.All(List.Items.Cast<ListViewItem>(), i => Assert.Equal("(2 copies)", i.SubItems[3].Text));
+
+            var copy = List.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == second);
+            copy.Checked = true;
+            using (var answers = new Ui.DialogAnswerer("Yes"))
+            {
+                Ui.Field<Button>(form, "btnDeleteSelected").PerformClick();
+                Ui.PumpUntil(() => Status.EndsWith("Duplicate analysis refreshed."));
+                Assert.StartsWith("Are you sure you want to delete 1 selected file(s)?", answers.Messages.Single());
+            }
+
+            Assert.False(File.Exists(second));
+            Assert.True(File.Exists(first));
+            Assert.Empty(List.Items); // the remaining copy no longer has a twin
+        }
+
+        [Fact]
+        public void Without_a_folder_or_a_checked_file_or_a_yes_nothing_happens()
+        {
+            string file = MakeFile("big.bin", 1 << 20);
+            using (var answers = new Ui.DialogAnswerer("No"))
+            {
+                Ui.Field<Button>(form, "btnScan").PerformClick();
+                Ui.Field<Button>(form, "btnDeleteSelected").PerformClick();
+
+                Ui.Field<TextBox>(form, "txtFolderPath").Text = root;
+                Ui.Field<NumericUpDown>(form, "numSizeThreshold").Value = 1;
+                Ui.Field<Button>(form, "btnScan").PerformClick();
+                Ui.PumpUntil(() => Status.StartsWith("Scan complete"));
+                Ui.Field<CheckBox>(form, "chkSelectAll").Checked = true;
+                Ui.Field<Button>(form, "btnDeleteSelected").PerformClick();
+
+                Assert.Equal(new[] { "Please select a valid folder first.", "No files selected for deletion." }, answers.Messages.Take(2));
+                Assert.StartsWith("Are you sure you want to delete 1 selected file(s)?", answers.Messages[2]);
+            }
+            Assert.True(File.Exists(file));
+            Assert.Single(List.Items);
+        }
+    }
+
+    /// <summary>Reaching a form's designer fields, and getting past the modal windows its code opens.</summary>
+    internal static class Ui
+    {
+        public static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        /// <summary>Runs the message loop (awaits, timers, Invoke) until done() holds, for at most 20 s.</summary>
+        public static void PumpUntil(Func<bool> done)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done() && clock.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        /// <summary>
+        /// From a timer, answers each modal window (message box or file dialog) that opens: notes its message,
+        /// types the file name into a file dialog when one is given, and clicks the named button, else the
+        /// window's accept button.
+        /// </summary>
+        public sealed class DialogAnswerer : IDisposable
+        {
+            public readonly List<string> Messages = new List<string>();
+            private readonly HashSet<Form> answered = new HashSet<Form>();
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            private readonly string button;
+            private readonly string fileName;
+
+            public DialogAnswerer(string button = "OK", string fileName = null)
+            {
+                this.button = button;
+                this.fileName = fileName;
+                timer.Tick += (s, e) => AnswerOpenDialogs();
+                timer.Start();
+            }
+
+            private void AnswerOpenDialogs()
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    if (!answered.Add(dialog)) continue;
+                    // Mono's message box draws its text itself and keeps it in this field.
+                    var text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
+                    Messages.Add((string)text ?? dialog.Text);
+                    if (fileName != null)
+                        foreach (var box in dialog.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
+                            box.Text = fileName;
+                    var target = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button)
+                        ?? dialog.AcceptButton ?? dialog.Controls.OfType<Button>().First();
+                    target.PerformClick();
+                }
+            }
+
+            public void Dispose() => timer.Dispose();
+        }
+    }
+}
