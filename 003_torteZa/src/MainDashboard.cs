@@ -15,6 +15,12 @@ namespace torteZa
     {
         private static readonly (string Tab, string Title, Func<Form> Create)[] Tools =
         {
+            ("Calculators", "Slab as Beam Flanges", () => new SlabAsBeamFlangesForm()),
+            ("Calculators", "Reinforcement Calculator", () => new ReinforcementCalculatorForm()),
+            ("Calculators", "Intermediate Height Calculator", () => new IntermediateHeightCalculatorForm()),
+            ("STAAD", "Wall Rebar Scheduler", () => new STAADWallRebarSchedulerForm()),
+            ("STAAD", "Node Label Extractor", () => new STAADNodeLabelExtractorForm()),
+            ("Files", "Large Files Remover", () => new LargeFilesRemoverForm()),
         };
 
         private System.ComponentModel.IContainer components = null;
