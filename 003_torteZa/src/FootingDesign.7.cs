@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.ComponentModel;
+using IContainer = QuestPDF.Infrastructure.IContainer;
 
 namespace torteZa
 {
