@@ -45,6 +45,7 @@ namespace QuestPDF.Elements
     {
         static readonly object Sync = new object();
         static readonly Dictionary<(string, float, bool, bool), XFont> Cache = new Dictionary<(string, float, bool, bool), XFont>();
+        static readonly Dictionary<(string, XFont), double> Widths = new Dictionary<(string, XFont), double>();
         static readonly XGraphics MeasureContext;
 
         static Fonts()
@@ -75,7 +76,11 @@ namespace QuestPDF.Elements
                 return 0;
             double w;
             lock (Sync)
-                w = MeasureContext.MeasureString(text, Font(s)).Width;
+            {
+                var key = (text, Font(s));
+                if (!Widths.TryGetValue(key, out w))
+                    Widths[key] = w = MeasureContext.MeasureString(text, key.Item2).Width;
+            }
             return (float)w + s.LetterSpacing.Value * s.Size.Value * text.Length;
         }
 
@@ -99,10 +104,11 @@ namespace QuestPDF.Elements
             return (alpha ? (int)(v >> 24) : 255, (int)(v >> 16) & 255, (int)(v >> 8) & 255, (int)v & 255);
         }
 
-        /// <summary>Splits letter-spaced text into single characters placed one by one; other text stays whole.</summary>
-        public static IEnumerable<(string Text, float X)> Pieces(TextOp op)
+        /// <summary>Splits letter-spaced text (or any, when asked) into single characters placed one by one by these
+        /// metrics; other text stays whole.</summary>
+        public static IEnumerable<(string Text, float X)> Pieces(TextOp op, bool eachCharacter = false)
         {
-            if (op.Style.LetterSpacing.Value == 0)
+            if (op.Style.LetterSpacing.Value == 0 && !eachCharacter)
             {
                 yield return (op.Text, op.X);
                 yield break;
@@ -170,7 +176,6 @@ namespace QuestPDF.Elements
                 using (var g = Graphics.FromImage(bitmap))
                 {
                     g.Clear(Color.White);
-                    g.ScaleTransform(scale, scale);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     g.TextRenderingHint = TextRenderingHint.AntiAlias;
@@ -180,15 +185,15 @@ namespace QuestPDF.Elements
                         {
                             case RectOp r:
                                 using (var brush = Brush(r.Color))
-                                    g.FillRectangle(brush, r.X, r.Y, r.W, r.H);
+                                    g.FillRectangle(brush, r.X * scale, r.Y * scale, r.W * scale, r.H * scale);
                                 break;
                             case TextOp t:
-                                DrawText(g, t);
+                                DrawText(g, t, scale);
                                 break;
                             case ImageOp i:
                                 using (var ms = new MemoryStream(i.Image.Bytes))
                                 using (var image = GdiImage.FromStream(ms))
-                                    g.DrawImage(image, new RectangleF(i.X, i.Y, i.W, i.H));
+                                    g.DrawImage(image, new RectangleF(i.X * scale, i.Y * scale, i.W * scale, i.H * scale));
                                 break;
                         }
                     }
@@ -209,18 +214,19 @@ namespace QuestPDF.Elements
             }
         }
 
-        static void DrawText(Graphics g, TextOp t)
+        /// <summary>Draws at the device's pixel size (not through a scaling transform), so glyphs are fitted at the size they show.</summary>
+        static void DrawText(Graphics g, TextOp t, float scale)
         {
             var s = t.Style;
             var style = (s.Bold.Value ? FontStyle.Bold : FontStyle.Regular) | (s.Italic.Value ? FontStyle.Italic : FontStyle.Regular);
             string family = DejaVuFontResolver.IsMono(s.Family) ? "DejaVu Sans Mono" : "DejaVu Sans";
-            // Units are points here (the transform scales them to pixels), so a pixel-sized font is a point-sized one.
-            using (var font = new Font(family, s.Size.Value, style, GraphicsUnit.Pixel))
+            using (var font = new Font(family, s.Size.Value * scale, style, GraphicsUnit.Pixel))
             using (var brush = Brush(s.Color))
             {
                 float top = t.Baseline - Fonts.Ascent(s);
-                foreach (var (text, x) in Fonts.Pieces(t))
-                    g.DrawString(text, font, brush, x, top, StringFormat.GenericTypographic);
+                // Characters are placed one by one, as the layout measured them: GDI+'s own advances differ a little.
+                foreach (var (text, x) in Fonts.Pieces(t, eachCharacter: true))
+                    g.DrawString(text, font, brush, x * scale, top * scale, StringFormat.GenericTypographic);
             }
         }
 
