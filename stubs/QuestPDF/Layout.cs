@@ -393,9 +393,10 @@ namespace QuestPDF.Elements
 
             void Close()
             {
-                var style = line.Runs.Count > 0 ? null : lastStyle;
-                line.Ascent = style != null ? Fonts.Ascent(style) : line.Runs.Max(r => Fonts.Ascent(r.Style));
-                line.Height = style != null ? Fonts.LineHeight(style) : line.Runs.Max(r => Fonts.LineHeight(r.Style));
+                if (line.Runs.Count == 0)
+                    line.Runs.Add(new Run { Text = "", Style = lastStyle });
+                line.Ascent = line.Runs.Max(r => Fonts.Ascent(r.Style));
+                line.Height = line.Runs.Max(r => Fonts.LineHeight(r.Style));
                 line.Runs.RemoveAll(r => string.IsNullOrWhiteSpace(r.Text));
                 lines.Add(line);
                 line = new Line();
@@ -422,8 +423,6 @@ namespace QuestPDF.Elements
                     string token = m.Value;
                     if (token == "\n")
                     {
-                        if (line.Runs.Count == 0)
-                            line.Runs.Add(new Run { Text = "", Style = style });
                         Close();
                         continue;
                     }
@@ -451,11 +450,7 @@ namespace QuestPDF.Elements
                 }
             }
             if (line.Runs.Count > 0 || lines.Count == 0)
-            {
-                if (line.Runs.Count == 0)
-                    line.Runs.Add(new Run { Text = "", Style = lastStyle });
                 Close();
-            }
             return lines;
         }
 
