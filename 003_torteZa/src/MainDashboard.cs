@@ -15,6 +15,8 @@ namespace torteZa
     {
         private static readonly (string Tab, string Title, Func<Form> Create)[] Tools =
         {
+            ("Concrete Design", "Column Design", () => new ColumnDesign()),
+            ("Concrete Design", "Beam Section Designer", () => new ConcreteBeamSectionDesigner()),
             ("Calculators", "Slab as Beam Flanges", () => new SlabAsBeamFlangesForm()),
             ("Calculators", "Reinforcement Calculator", () => new ReinforcementCalculatorForm()),
             ("Calculators", "Intermediate Height Calculator", () => new IntermediateHeightCalculatorForm()),
