@@ -140,7 +140,7 @@ namespace torteZa.Tests
 
             using var form = new LoadCombinationsEnvelopeForm();
             form.Show();
-            using var boxes = new MessageBoxes();
+            using var boxes = new Ui.DialogAnswerer("Yes");
             Offer(form, "cmbEtabsModel", model);
             Click(form, "btnConnect");
             Click(form, "btnImport");
@@ -180,7 +180,7 @@ namespace torteZa.Tests
             Assert.Equal("No ETABS instances found", combo.Text);
             Assert.False(combo.Enabled);
 
-            using var boxes = new MessageBoxes();
+            using var boxes = new Ui.DialogAnswerer("Yes");
             Click(form, "btnConnectSource");
 
             Assert.Equal(new[] { "Connection Error" }, boxes.Captions);
@@ -293,22 +293,16 @@ namespace torteZa.Tests
         /// Shows the form, offers the two models, connects both sides and clicks Copy, answering
         /// Yes to the confirmation; returns once the copy's closing message has been shown.
         /// </summary>
-        private static MessageBoxes Copy(Form form, cOAPI source, cOAPI dest)
+        private static Ui.DialogAnswerer Copy(Form form, cOAPI source, cOAPI dest)
         {
             form.Show();
             Offer(form, "cmbSourceModel", source);
             Offer(form, "cmbDestinationModel", dest);
             Click(form, "btnConnectSource");
             Click(form, "btnConnectDestination");
-            var boxes = new MessageBoxes();
+            var boxes = new Ui.DialogAnswerer("Yes");
             Click(form, "btnCopy");
-            var end = DateTime.Now.AddSeconds(30);
-            while (!boxes.Captions.Contains("Success") && !boxes.Captions.Contains("Error"))
-            {
-                Assert.True(DateTime.Now < end, "the copy did not finish");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            Ui.PumpUntil(() => boxes.Captions.Contains("Success") || boxes.Captions.Contains("Error"));
             boxes.Dispose();
             Assert.DoesNotContain("Error", boxes.Captions);
             return boxes;
@@ -330,31 +324,6 @@ namespace torteZa.Tests
 
         private static void Click(Form form, string button) => Get<Button>(form, button).PerformClick();
 
-        private static T Get<T>(Form form, string field)
-            => (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
-        /// <summary>While alive, answers every message box on this thread with Yes and keeps its caption.</summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            public readonly List<string> Captions = new List<string>();
-            private readonly HashSet<Form> answered = new HashSet<Form>();
-            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
-
-            public MessageBoxes()
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        if (answered.Add(box))
-                        {
-                            Captions.Add(box.Text);
-                            box.DialogResult = DialogResult.Yes;
-                        }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() => timer.Dispose();
-        }
+        private static T Get<T>(Form form, string field) => Ui.Field<T>(form, field);
     }
 }

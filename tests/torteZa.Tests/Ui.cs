@@ -35,6 +35,7 @@ namespace torteZa.Tests
         public sealed class DialogAnswerer : IDisposable
         {
             public readonly List<string> Messages = new List<string>();
+            public readonly List<string> Captions = new List<string>();
             private readonly HashSet<Form> answered = new HashSet<Form>();
             private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             private readonly string button;
@@ -56,6 +57,7 @@ namespace torteZa.Tests
                     // Mono's message box draws its text itself and keeps it in this field.
                     var text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
                     Messages.Add((string)text ?? dialog.Text);
+                    Captions.Add(dialog.Text);
                     if (fileName != null)
                         foreach (var box in dialog.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
                             box.Text = fileName;
