@@ -27,6 +27,7 @@ namespace torteZa
             ("ETABS", "Material Properties", () => new MaterialPropertiesForm()),
             ("STAAD", "Wall Rebar Scheduler", () => new STAADWallRebarSchedulerForm()),
             ("STAAD", "Node Label Extractor", () => new STAADNodeLabelExtractorForm()),
+            ("Files", "Concise Section to Drawing", () => new ConciseSectionToDwg.Form1()),
             ("Files", "Large Files Remover", () => new LargeFilesRemoverForm()),
         };
 

@@ -35,16 +35,18 @@ namespace torteZa.Tests
         public sealed class DialogAnswerer : IDisposable
         {
             public readonly List<string> Messages = new List<string>();
+            /// <summary>The captions of the message boxes alone.</summary>
             public readonly List<string> Captions = new List<string>();
+            /// <summary>What is typed into the next file dialog.</summary>
+            public string FileName;
             private readonly HashSet<Form> answered = new HashSet<Form>();
             private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             private readonly string button;
-            private readonly string fileName;
 
             public DialogAnswerer(string button = "OK", string fileName = null)
             {
                 this.button = button;
-                this.fileName = fileName;
+                FileName = fileName;
                 timer.Tick += (s, e) => AnswerOpenDialogs();
                 timer.Start();
             }
@@ -57,10 +59,11 @@ namespace torteZa.Tests
                     // Mono's message box draws its text itself and keeps it in this field.
                     var text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
                     Messages.Add((string)text ?? dialog.Text);
-                    Captions.Add(dialog.Text);
-                    if (fileName != null)
+                    if (text != null)
+                        Captions.Add(dialog.Text);
+                    if (FileName != null)
                         foreach (var box in dialog.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
-                            box.Text = fileName;
+                            box.Text = FileName;
                     var target = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button)
                         ?? dialog.AcceptButton ?? dialog.Controls.OfType<Button>().First();
                     target.PerformClick();
