@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -56,16 +55,9 @@ namespace torteZa
         /// </summary>
         internal static string IncludedAppsText()
         {
-            var text = new StringBuilder();
-            foreach (var group in Tools.GroupBy(t => t.Tab))
-            {
-                text.AppendLine(group.Key);
-                foreach (var tool in group)
-                {
-                    text.AppendLine("  - " + tool.Title);
-                }
-            }
-            return text.ToString();
+            // The About box is a TextBox, which breaks lines at "\r\n" only.
+            return string.Join("\r\n\r\n", Tools.GroupBy(t => t.Tab).Select(group =>
+                group.Key + "\r\n" + string.Join("\r\n", group.Select(tool => "  - " + tool.Title))));
         }
 
         private void BtnAbout_Click(object sender, EventArgs e)

@@ -15,6 +15,9 @@ namespace torteZa.Tests
         public static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
+        /// <summary>Every control inside c, at any depth.</summary>
+        public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
         /// <summary>Runs the message loop (awaits, timers, Invoke) until done() holds, for at most 20 s.</summary>
         public static void PumpUntil(Func<bool> done)
         {
@@ -30,7 +33,7 @@ namespace torteZa.Tests
         /// <summary>
         /// From a timer, answers each modal window (message box or file dialog) that opens: notes its message,
         /// types the file name into a file dialog when one is given, and clicks the named button, else the
-        /// window's accept button.
+        /// window's accept button (a window with no button is closed).
         /// </summary>
         public sealed class DialogAnswerer : IDisposable
         {
@@ -39,6 +42,8 @@ namespace torteZa.Tests
             public readonly List<string> Captions = new List<string>();
             /// <summary>What is typed into the next file dialog.</summary>
             public string FileName;
+            /// <summary>Called with each dialog before it is answered.</summary>
+            public Action<Form> Inspect;
             private readonly HashSet<Form> answered = new HashSet<Form>();
             private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             private readonly string button;
@@ -61,12 +66,13 @@ namespace torteZa.Tests
                     Messages.Add((string)text ?? dialog.Text);
                     if (text != null)
                         Captions.Add(dialog.Text);
+                    Inspect?.Invoke(dialog);
                     if (FileName != null)
-                        foreach (var box in dialog.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
+                        foreach (var box in All(dialog).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
                             box.Text = FileName;
-                    var target = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button)
-                        ?? dialog.AcceptButton ?? dialog.Controls.OfType<Button>().First();
-                    target.PerformClick();
+                    var buttons = All(dialog).OfType<Button>().ToList();
+                    var target = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == button) ?? dialog.AcceptButton ?? buttons.FirstOrDefault();
+                    if (target != null) target.PerformClick(); else dialog.Close();
                 }
             }
 
