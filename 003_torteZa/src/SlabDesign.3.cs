@@ -97,23 +97,23 @@ namespace torteZa
                                 left.Item().Background("#2563EB").PaddingHorizontal(6).PaddingVertical(2.5f).Text("DESIGN PARAMETERS").FontSize(7.5f).Bold().FontColor(Colors.White).LetterSpacing(0.5f);
                                 left.Item().PaddingTop(2).PaddingRight(8).Table(t => {
                                     t.ColumnsDefinition(cols => { cols.RelativeColumn(); cols.RelativeColumn(); });
-                                    paramRow(t, "Slab Type", slabType);
-                                    paramRow(t, "Thickness (h)", $"{h_mm:F0} mm");
-                                    paramRow(t, "Span L1", $"{L1_mm:F0} mm");
-                                    if (!isOneWay) paramRow(t, "Span L2", $"{L2_mm:F0} mm");
-                                    paramRow(t, "Cover", $"{cover_mm:F0} mm");
-                                    paramRow(t, "d (eff. depth)", $"{d_mm:F1} mm");
-                                    paramRow(t, "f'c", $"{fc_MPa:F1} MPa");
-                                    paramRow(t, "fy", $"{fy_MPa:F0} MPa");
-                                    paramRow(t, "Ec", $"{Ec:F0} MPa");
-                                    paramRow(t, "β1", $"{beta1:F3}");
-                                    paramRow(t, "Main Bar", $"Ø{mainBarDia} mm");
-                                    paramRow(t, "Dist. Bar", $"Ø{distBarDia} mm");
-                                    if (isOneWay) paramRow(t, "Support", condNames1w[supportCondition]);
+                                    SCalcRow1("Slab Type", slabType, ref t);
+                                    SCalcRow1("Thickness (h)", $"{h_mm:F0} mm", ref t);
+                                    SCalcRow1("Span L1", $"{L1_mm:F0} mm", ref t);
+                                    if (!isOneWay) SCalcRow1("Span L2", $"{L2_mm:F0} mm", ref t);
+                                    SCalcRow1("Cover", $"{cover_mm:F0} mm", ref t);
+                                    SCalcRow1("d (eff. depth)", $"{d_mm:F1} mm", ref t);
+                                    SCalcRow1("f'c", $"{fc_MPa:F1} MPa", ref t);
+                                    SCalcRow1("fy", $"{fy_MPa:F0} MPa", ref t);
+                                    SCalcRow1("Ec", $"{Ec:F0} MPa", ref t);
+                                    SCalcRow1("β1", $"{beta1:F3}", ref t);
+                                    SCalcRow1("Main Bar", $"Ø{mainBarDia} mm", ref t);
+                                    SCalcRow1("Dist. Bar", $"Ø{distBarDia} mm", ref t);
+                                    if (isOneWay) SCalcRow1("Support", condNames1w[supportCondition], ref t);
                                     if (!isOneWay)
                                     {
-                                        paramRow(t, "Panel Type", panelNames2w[panelType]);
-                                        paramRow(t, "Column", $"{c1_mm:F0}×{c2_mm:F0} mm");
+                                        SCalcRow1("Panel Type", panelNames2w[panelType], ref t);
+                                        SCalcRow1("Column", $"{c1_mm:F0}×{c2_mm:F0} mm", ref t);
                                     }
                                 });
                             });
@@ -131,54 +131,54 @@ namespace torteZa
                                 left.Item().Background("#2563EB").PaddingHorizontal(6).PaddingVertical(2.5f).Text("DESIGN LOADS").FontSize(7.5f).Bold().FontColor(Colors.White).LetterSpacing(0.5f);
                                 left.Item().PaddingTop(2).PaddingRight(8).Table(t => {
                                     t.ColumnsDefinition(cols => { cols.RelativeColumn(); cols.RelativeColumn(); });
-                                    loadRow(t, "wD (dead)", $"{wD_kPa:F2} kPa");
-                                    loadRow(t, "wL (live)", $"{wL_kPa:F2} kPa");
-                                    loadRow(t, "wu = 1.2D+1.6L", $"{wu_kPa:F2} kPa");
-                                    loadRow(t, "h_min", $"{hMin:F1} mm");
+                                    SCalcRow2("wD (dead)", $"{wD_kPa:F2} kPa", ref t);
+                                    SCalcRow2("wL (live)", $"{wL_kPa:F2} kPa", ref t);
+                                    SCalcRow2("wu = 1.2D+1.6L", $"{wu_kPa:F2} kPa", ref t);
+                                    SCalcRow2("h_min", $"{hMin:F1} mm", ref t);
                                     if (isOneWay)
                                     {
                                         // A zero moment means that location does not occur for the
                                         // chosen support. A simply supported span has no negative
                                         // moment and a cantilever has no positive one, so that row
                                         // is left out.
-                                        if (Mu_pos_1w > 0) loadRow(t, "Mu+ (positive)", $"{Mu_pos_1w:F2} kN-m/m");
-                                        if (Mu_neg_1w > 0) loadRow(t, "Mu- (negative)", $"{Mu_neg_1w:F2} kN-m/m");
-                                        loadRow(t, "Vu (shear)", $"{Vu_1w:F2} kN/m");
+                                        if (Mu_pos_1w > 0) SCalcRow2("Mu+ (positive)", $"{Mu_pos_1w:F2} kN-m/m", ref t);
+                                        if (Mu_neg_1w > 0) SCalcRow2("Mu- (negative)", $"{Mu_neg_1w:F2} kN-m/m", ref t);
+                                        SCalcRow2("Vu (shear)", $"{Vu_1w:F2} kN/m", ref t);
                                     }
                                     else
                                     {
-                                        loadRow(t, "Mo (L1 dir)", $"{Mo[0]:F2} kN-m");
-                                        loadRow(t, "Mo (L2 dir)", $"{Mo[1]:F2} kN-m");
-                                        loadRow(t, "Vu (one-way)", $"{Vu_2w:F2} kN/m");
-                                        loadRow(t, "Vu (punching)", $"{Vu_punch:F2} kN");
+                                        SCalcRow2("Mo (L1 dir)", $"{Mo[0]:F2} kN-m", ref t);
+                                        SCalcRow2("Mo (L2 dir)", $"{Mo[1]:F2} kN-m", ref t);
+                                        SCalcRow2("Vu (one-way)", $"{Vu_2w:F2} kN/m", ref t);
+                                        SCalcRow2("Vu (punching)", $"{Vu_punch:F2} kN", ref t);
                                     }
                                 });
                                 left.Item().Height(6);
                                 left.Item().Background("#2563EB").PaddingHorizontal(6).PaddingVertical(2.5f).Text("DESIGN CHECKS").FontSize(7.5f).Bold().FontColor(Colors.White).LetterSpacing(0.5f);
                                 left.Item().PaddingTop(2).PaddingRight(8).Table(t => {
                                     t.ColumnsDefinition(cols => { cols.ConstantColumn(100); cols.RelativeColumn(); cols.ConstantColumn(30); });
-                                    t.Cell().Element(Hdr).Text("Check").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
-                                    t.Cell().Element(Hdr).Text("Values").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
-                                    t.Cell().Element(Hdr).Text("Status").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
-                                    checkRow(t, "Min. Thickness", $"h={h_mm:F0} ≥ h_min={hMin:F1} mm", thicknessOK);
+                                    t.Cell().Element(CSG).Text("Check").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
+                                    t.Cell().Element(CSG).Text("Values").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
+                                    t.Cell().Element(CSG).Text("Status").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
+                                    SRepRow("Min. Thickness", $"h={h_mm:F0} ≥ h_min={hMin:F1} mm", thicknessOK, ref t);
                                     if (isOneWay)
                                     {
                                         // The demand shown is the larger of the required steel and
                                         // the minimum steel, because minimum steel governs lightly
                                         // loaded slabs.
-                                        if (Mu_pos_1w > 0) checkRow(t, "Flexure (+)", $"As={As_prov_pos:F0} ≥ {Math.Max(As_req_pos, As_min_flex):F0} mm²/m", flexPosOK);
-                                        if (Mu_neg_1w > 0) checkRow(t, "Flexure (-)", $"As={As_prov_neg:F0} ≥ {Math.Max(As_req_neg, As_min_flex):F0} mm²/m", flexNegOK);
+                                        if (Mu_pos_1w > 0) SRepRow("Flexure (+)", $"As={As_prov_pos:F0} ≥ {Math.Max(As_req_pos, As_min_flex):F0} mm²/m", flexPosOK, ref t);
+                                        if (Mu_neg_1w > 0) SRepRow("Flexure (-)", $"As={As_prov_neg:F0} ≥ {Math.Max(As_req_neg, As_min_flex):F0} mm²/m", flexNegOK, ref t);
                                         // The spacing rows use the same conditions as the flexure
                                         // rows, so the bars listed match the moments present.
-                                        if (Mu_pos_1w > 0) checkRow(t, "Spacing (+)", $"s={spacing_pos:F0} ≤ {maxSpacing_flex:F0} mm", spacingPosOK);
-                                        if (Mu_neg_1w > 0) checkRow(t, "Spacing (-)", $"s={spacing_neg:F0} ≤ {maxSpacing_flex:F0} mm", spacingNegOK);
-                                        checkRow(t, "T&S Spacing", $"s={spacing_ts:F0} ≤ {maxSpacing_ts:F0} mm", spacingTsOK);
-                                        checkRow(t, "Shear", $"φVc={phiVc_1w:F2} ≥ Vu={Vu_1w:F2} kN/m", shearOK_1w);
+                                        if (Mu_pos_1w > 0) SRepRow("Spacing (+)", $"s={spacing_pos:F0} ≤ {maxSpacing_flex:F0} mm", spacingPosOK, ref t);
+                                        if (Mu_neg_1w > 0) SRepRow("Spacing (-)", $"s={spacing_neg:F0} ≤ {maxSpacing_flex:F0} mm", spacingNegOK, ref t);
+                                        SRepRow("T&S Spacing", $"s={spacing_ts:F0} ≤ {maxSpacing_ts:F0} mm", spacingTsOK, ref t);
+                                        SRepRow("Shear", $"φVc={phiVc_1w:F2} ≥ Vu={Vu_1w:F2} kN/m", shearOK_1w, ref t);
                                     }
                                     else
                                     {
-                                        checkRow(t, "One-Way Shear", $"φVc={phiVc_2w:F2} ≥ Vu={Vu_2w:F2} kN/m", shearOK_2w);
-                                        checkRow(t, "Punching Shear", $"φVc={phiVc_punch:F2} ≥ Vu={Vu_punch:F2} kN", punchingOK);
+                                        SRepRow("One-Way Shear", $"φVc={phiVc_2w:F2} ≥ Vu={Vu_2w:F2} kN/m", shearOK_2w, ref t);
+                                        SRepRow("Punching Shear", $"φVc={phiVc_punch:F2} ≥ Vu={Vu_punch:F2} kN", punchingOK, ref t);
                                     }
                                 });
                             });
@@ -196,19 +196,19 @@ namespace torteZa
                                 if (isOneWay)
                                 {
                                     // Six columns, matching the five text values and the status
-                                    // flag passed to each summaryRow call below.
+                                    // flag passed to each SRebarRow call below.
                                     t.ColumnsDefinition(cols => { cols.RelativeColumn(3); cols.RelativeColumn(2); cols.RelativeColumn(2); cols.RelativeColumn(2); cols.RelativeColumn(2); cols.ConstantColumn(30); });
                                     t.Header(h => {
-                                        h.Cell().Element(HC).Text("Location").SemiBold().FontSize(7);
-                                        h.Cell().Element(HC).Text("As,req (mm²/m)").SemiBold().FontSize(7);
-                                        h.Cell().Element(HC).Text("As,prov (mm²/m)").SemiBold().FontSize(7);
-                                        h.Cell().Element(HC).Text("Bar & Spacing").SemiBold().FontSize(7);
-                                        h.Cell().Element(HC).Text("Max Spacing").SemiBold().FontSize(7);
-                                        h.Cell().Element(HC).Text("Status").SemiBold().FontSize(7);
+                                        h.Cell().Element(SDSlHdr).Text("Location").SemiBold().FontSize(7);
+                                        h.Cell().Element(SDSlHdr).Text("As,req (mm²/m)").SemiBold().FontSize(7);
+                                        h.Cell().Element(SDSlHdr).Text("As,prov (mm²/m)").SemiBold().FontSize(7);
+                                        h.Cell().Element(SDSlHdr).Text("Bar & Spacing").SemiBold().FontSize(7);
+                                        h.Cell().Element(SDSlHdr).Text("Max Spacing").SemiBold().FontSize(7);
+                                        h.Cell().Element(SDSlHdr).Text("Status").SemiBold().FontSize(7);
                                     });
-                                    if (Mu_pos_1w > 0) summaryRow(t, "Bottom (+)", $"{Math.Max(As_req_pos, As_min_flex):F0}", $"{As_prov_pos:F0}", $"Ø{mainBarDia}@{spacing_pos:F0}", $"{maxSpacing_flex:F0} mm", flexPosOK && spacingPosOK);
-                                    if (Mu_neg_1w > 0) summaryRow(t, "Top (-)", $"{Math.Max(As_req_neg, As_min_flex):F0}", $"{As_prov_neg:F0}", $"Ø{mainBarDia}@{spacing_neg:F0}", $"{maxSpacing_flex:F0} mm", flexNegOK && spacingNegOK);
-                                    summaryRow(t, "T&S (transverse)", $"{As_ts:F0}", $"{As_prov_ts:F0}", $"Ø{distBarDia}@{spacing_ts:F0}", $"{maxSpacing_ts:F0} mm", spacingTsOK);
+                                    if (Mu_pos_1w > 0) SRebarRow("Bottom (+)", $"{Math.Max(As_req_pos, As_min_flex):F0}", $"{As_prov_pos:F0}", $"Ø{mainBarDia}@{spacing_pos:F0}", $"{maxSpacing_flex:F0} mm", flexPosOK && spacingPosOK, ref t);
+                                    if (Mu_neg_1w > 0) SRebarRow("Top (-)", $"{Math.Max(As_req_neg, As_min_flex):F0}", $"{As_prov_neg:F0}", $"Ø{mainBarDia}@{spacing_neg:F0}", $"{maxSpacing_flex:F0} mm", flexNegOK && spacingNegOK, ref t);
+                                    SRebarRow("T&S (transverse)", $"{As_ts:F0}", $"{As_prov_ts:F0}", $"Ø{distBarDia}@{spacing_ts:F0}", $"{maxSpacing_ts:F0} mm", spacingTsOK, ref t);
                                 }
                                 else
                                 {
@@ -218,13 +218,13 @@ namespace torteZa
                                     // columns.
                                     t.ColumnsDefinition(cols => { cols.ConstantColumn(30); cols.RelativeColumn(2); cols.RelativeColumn(1.5f); cols.RelativeColumn(1.5f); cols.RelativeColumn(1.5f); cols.RelativeColumn(1.5f); cols.RelativeColumn(1.5f); });
                                     t.Header(h => {
-                                        h.Cell().Element(HC).Text("Dir").SemiBold().FontSize(6.5f);
-                                        h.Cell().Element(HC).Text("Location").SemiBold().FontSize(6.5f);
-                                        h.Cell().Element(HC).Text("Mu (kN-m)").SemiBold().FontSize(6.5f);
-                                        h.Cell().Element(HC).Text("CS As (mm²/m)").SemiBold().FontSize(6.5f);
-                                        h.Cell().Element(HC).Text("CS Bar").SemiBold().FontSize(6.5f);
-                                        h.Cell().Element(HC).Text("MS As (mm²/m)").SemiBold().FontSize(6.5f);
-                                        h.Cell().Element(HC).Text("MS Bar").SemiBold().FontSize(6.5f);
+                                        h.Cell().Element(SDSlHdr).Text("Dir").SemiBold().FontSize(6.5f);
+                                        h.Cell().Element(SDSlHdr).Text("Location").SemiBold().FontSize(6.5f);
+                                        h.Cell().Element(SDSlHdr).Text("Mu (kN-m)").SemiBold().FontSize(6.5f);
+                                        h.Cell().Element(SDSlHdr).Text("CS As (mm²/m)").SemiBold().FontSize(6.5f);
+                                        h.Cell().Element(SDSlHdr).Text("CS Bar").SemiBold().FontSize(6.5f);
+                                        h.Cell().Element(SDSlHdr).Text("MS As (mm²/m)").SemiBold().FontSize(6.5f);
+                                        h.Cell().Element(SDSlHdr).Text("MS Bar").SemiBold().FontSize(6.5f);
                                     });
                                     string[] dirNames = { "L1", "L2" };
                                     for (int i = 0; i < 2; i++)
@@ -245,13 +245,13 @@ namespace torteZa
                                             // of a bar callout.
                                             string csBar = spacing_strip[i, m, 0] > 0 ? $"Ø{mainBarDia}@{spacing_strip[i, m, 0]:F0}" : "-";
                                             string msBar = spacing_strip[i, m, 1] > 0 ? $"Ø{mainBarDia}@{spacing_strip[i, m, 1]:F0}" : "-";
-                                            t.Cell().Element(R).Text(dirNames[i]).FontSize(7);
-                                            t.Cell().Element(R).Text(momNames[m]).FontSize(7);
-                                            t.Cell().Element(R).Text($"{mom:F2}").FontSize(7);
-                                            t.Cell().Element(R).Text($"{As_strip_req[i, m, 0]:F0}").FontSize(7);
-                                            t.Cell().Element(R).Text(csBar).FontSize(7);
-                                            t.Cell().Element(R).Text($"{As_strip_req[i, m, 1]:F0}").FontSize(7);
-                                            t.Cell().Element(R).Text(msBar).FontSize(7);
+                                            t.Cell().Element(SDSlContent).Text(dirNames[i]).FontSize(7);
+                                            t.Cell().Element(SDSlContent).Text(momNames[m]).FontSize(7);
+                                            t.Cell().Element(SDSlContent).Text($"{mom:F2}").FontSize(7);
+                                            t.Cell().Element(SDSlContent).Text($"{As_strip_req[i, m, 0]:F0}").FontSize(7);
+                                            t.Cell().Element(SDSlContent).Text(csBar).FontSize(7);
+                                            t.Cell().Element(SDSlContent).Text($"{As_strip_req[i, m, 1]:F0}").FontSize(7);
+                                            t.Cell().Element(SDSlContent).Text(msBar).FontSize(7);
                                         }
                                     }
                                 }
@@ -300,35 +300,35 @@ namespace torteZa
                                 calcCol.Item().Background(accentHex).PaddingHorizontal(6).PaddingVertical(2.5f).Text("DETAILED CALCULATIONS").FontSize(7.5f).Bold().FontColor(Colors.White).LetterSpacing(0.5f);
 
                                 // Step 1: Ec
-                                calcStep(calcCol, "1) Concrete modulus (Ec)", "Ec = 4700√f'c",
-                                    $"Ec = 4700 × √{fc_MPa:F1} = {Ec:F0} MPa", "§19.2.2");
+                                SDSlStep("1) Concrete modulus (Ec)", "Ec = 4700√f'c",
+                                    $"Ec = 4700 × √{fc_MPa:F1} = {Ec:F0} MPa", "§19.2.2", ref calcCol);
 
                                 // Step 2: beta1
-                                calcStep(calcCol, "2) Stress block factor (β1)", "β1 = 0.85 (f'c≤28), 0.65 (f'c≥55), else linear interpolation",
-                                    $"β1 = {beta1:F3} (f'c = {fc_MPa:F1} MPa)", "§22.2.2.4.3");
+                                SDSlStep("2) Stress block factor (β1)", "β1 = 0.85 (f'c≤28), 0.65 (f'c≥55), else linear interpolation",
+                                    $"β1 = {beta1:F3} (f'c = {fc_MPa:F1} MPa)", "§22.2.2.4.3", ref calcCol);
 
                                 // Step 3: Effective depth
-                                calcStep(calcCol, "3) Effective depth (d)", "d = h - cover - db/2",
-                                    $"d = {h_mm:F0} - {cover_mm:F0} - {mainBarDia}/2 = {d_mm:F1} mm", "§20.6.1");
+                                SDSlStep("3) Effective depth (d)", "d = h - cover - db/2",
+                                    $"d = {h_mm:F0} - {cover_mm:F0} - {mainBarDia}/2 = {d_mm:F1} mm", "§20.6.1", ref calcCol);
 
                                 // Step 4: Factored load
-                                calcStep(calcCol, "4) Factored load (wu)", "wu = 1.2wD + 1.6wL",
-                                    $"wu = 1.2 × {wD_kPa:F2} + 1.6 × {wL_kPa:F2} = {wu_kPa:F2} kPa", "§5.3.1");
+                                SDSlStep("4) Factored load (wu)", "wu = 1.2wD + 1.6wL",
+                                    $"wu = 1.2 × {wD_kPa:F2} + 1.6 × {wL_kPa:F2} = {wu_kPa:F2} kPa", "§5.3.1", ref calcCol);
 
                                 // Step 5: Min thickness
                                 if (isOneWay)
                                 {
-                                    calcStep(calcCol, "5) Minimum thickness (h_min)", "h_min = L / divisor × fy_factor; fy_factor = 0.4 + fy/700 (if fy≠420)",
+                                    SDSlStep("5) Minimum thickness (h_min)", "h_min = L / divisor × fy_factor; fy_factor = 0.4 + fy/700 (if fy≠420)",
                                         $"Condition: {condNames1w[supportCondition]}; fy_factor = {fyFactor:F3}; h_min = {L1_mm:F0}/{condDivisors[supportCondition]:F0} × {fyFactor:F3} = {hMin:F1} mm; h = {h_mm:F0} mm → {(thicknessOK ? "OK" : "NG")}",
-                                        "§Table 7.3.1.1");
+                                        "§Table 7.3.1.1", ref calcCol);
                                 }
                                 else
                                 {
                                     // The longer clear span governs the printed minimum thickness.
                                     double maxSpanLn = Math.Max(Ln1, Ln2);
-                                    calcStep(calcCol, "5) Minimum thickness (h_min)", "h_min = Ln / divisor (from Table 8.3.1.1); min 125 mm",
+                                    SDSlStep("5) Minimum thickness (h_min)", "h_min = Ln / divisor (from Table 8.3.1.1); min 125 mm",
                                         $"Panel: {panelNames2w[panelType]}; Drop panel: {(hasDropPanel ? "Yes" : "No")}; Ln_max = {maxSpanLn:F0} mm; h_min = {hMin:F1} mm; h = {h_mm:F0} mm → {(thicknessOK ? "OK" : "NG")}",
-                                        "§Table 8.3.1.1");
+                                        "§Table 8.3.1.1", ref calcCol);
                                 }
 
                                 // Step 6: Min steel
@@ -341,8 +341,8 @@ namespace torteZa
                                 if (fy_MPa < 420) minFormula = "0.0020 × bw × h";
                                 else if (Math.Abs(fy_MPa - 420) < 1) minFormula = "0.0018 × bw × h";
                                 else minFormula = "max(0.0014×bw×h, 0.0018×420/fy×bw×h)";
-                                calcStep(calcCol, "6) Minimum reinforcement (As,min)", $"As,min = {minFormula} (per 1000 mm strip)",
-                                    $"As,min = {minA:F0} mm²/m (fy = {fy_MPa:F0} MPa, h = {h_mm:F0} mm)", isOneWay ? "§Table 7.6.1.1" : "§Table 8.6.1.1");
+                                SDSlStep("6) Minimum reinforcement (As,min)", $"As,min = {minFormula} (per 1000 mm strip)",
+                                    $"As,min = {minA:F0} mm²/m (fy = {fy_MPa:F0} MPa, h = {h_mm:F0} mm)", isOneWay ? "§Table 7.6.1.1" : "§Table 8.6.1.1", ref calcCol);
 
                                 // Step 7: One-way: moments
                                 if (isOneWay)
@@ -367,7 +367,7 @@ namespace torteZa
 
                                     // TrimEnd removes the trailing "; " left when only the
                                     // positive moment is present.
-                                    calcStep(calcCol, "7) Factored moments (ACI moment coefficients)", coeffDesc, momCalc.TrimEnd(' ', ';'), "§6.5");
+                                    SDSlStep("7) Factored moments (ACI moment coefficients)", coeffDesc, momCalc.TrimEnd(' ', ';'), "§6.5", ref calcCol);
 
                                     // Step numbers after 7 depend on which moments are non-zero.
                                     // With both moments present the steps run 8, 9, then T&S 10,
@@ -378,28 +378,28 @@ namespace torteZa
                                     if (Mu_pos_1w > 0)
                                     {
                                         double As_pos_value = Math.Max(As_req_pos, As_min_flex);
-                                        calcStep(calcCol, $"{nextStep}) Positive moment reinforcement", "As = Mu / (φ × fy × jd); iterate until convergence; As,design = max(As,req, As,min)",
+                                        SDSlStep($"{nextStep}) Positive moment reinforcement", "As = Mu / (φ × fy × jd); iterate until convergence; As,design = max(As,req, As,min)",
                                             $"Mu+ = {Mu_pos_1w:F2} kN-m/m; As,req = {As_req_pos:F0} mm²/m; As,min = {As_min_flex:F0} mm²/m; As,design = {As_pos_value:F0} mm²/m; Provide Ø{mainBarDia} @ {spacing_pos:F0} mm (As = {As_prov_pos:F0} mm²/m) → {(flexPosOK ? "OK" : "NG")}",
-                                            "§7.5.1, 21.2.1");
+                                            "§7.5.1, 21.2.1", ref calcCol);
                                     }
                                     if (Mu_neg_1w > 0)
                                     {
                                         double As_neg_value = Math.Max(As_req_neg, As_min_flex);
-                                        calcStep(calcCol, $"{nextStep + (Mu_pos_1w > 0 ? 1 : 0)}) Negative moment reinforcement", "As = Mu / (φ × fy × jd); iterate until convergence; As,design = max(As,req, As,min)",
+                                        SDSlStep($"{nextStep + (Mu_pos_1w > 0 ? 1 : 0)}) Negative moment reinforcement", "As = Mu / (φ × fy × jd); iterate until convergence; As,design = max(As,req, As,min)",
                                             $"Mu- = {Mu_neg_1w:F2} kN-m/m; As,req = {As_req_neg:F0} mm²/m; As,min = {As_min_flex:F0} mm²/m; As,design = {As_neg_value:F0} mm²/m; Provide Ø{mainBarDia} @ {spacing_neg:F0} mm (As = {As_prov_neg:F0} mm²/m) → {(flexNegOK ? "OK" : "NG")}",
-                                            "§7.5.1, 21.2.1");
+                                            "§7.5.1, 21.2.1", ref calcCol);
                                     }
                                     // Counts the flexure steps actually printed above. The T&S,
                                     // spacing and shear steps therefore follow on with no gaps.
                                     int tsStep = nextStep + (Mu_pos_1w > 0 ? 1 : 0) + (Mu_neg_1w > 0 ? 1 : 0);
-                                    calcStep(calcCol, $"{tsStep}) Temperature & shrinkage reinforcement", "As,T&S = As,min; smax = min(5h, 450 mm)",
+                                    SDSlStep($"{tsStep}) Temperature & shrinkage reinforcement", "As,T&S = As,min; smax = min(5h, 450 mm)",
                                         $"As,T&S = {As_ts:F0} mm²/m; Provide Ø{distBarDia} @ {spacing_ts:F0} mm (As = {As_prov_ts:F0} mm²/m); smax = min(5×{h_mm:F0}, 450) = {maxSpacing_ts:F0} mm → {(spacingTsOK ? "OK" : "NG")}",
-                                        "§24.4.3.2, 24.4.3.3");
-                                    calcStep(calcCol, $"{tsStep + 1}) Maximum spacing check", $"smax,flex = min(3h, 450 mm); smax,T&S = min(5h, 450 mm)",
+                                        "§24.4.3.2, 24.4.3.3", ref calcCol);
+                                    SDSlStep($"{tsStep + 1}) Maximum spacing check", $"smax,flex = min(3h, 450 mm); smax,T&S = min(5h, 450 mm)",
                                         $"Flexural: smax = min(3h, 450) = min(3×{h_mm:F0}, 450) = {maxSpacing_flex:F0} mm; " +
                                         (Mu_pos_1w > 0 ? $"s(+) = {spacing_pos:F0} mm → {(spacingPosOK ? "OK" : "NG")}; " : "") +
                                         (Mu_neg_1w > 0 ? $"s(-) = {spacing_neg:F0} mm → {(spacingNegOK ? "OK" : "NG")}; " : "") + $"T&S: smax = {maxSpacing_ts:F0} mm; s = {spacing_ts:F0} mm → {(spacingTsOK ? "OK" : "NG")}",
-                                        "§7.7.2.3, 24.4.3.3");
+                                        "§7.7.2.3, 24.4.3.3", ref calcCol);
                                     int shearStep = tsStep + 2;
                                     // Distance from the support to the critical shear section, L/2
                                     // − d. Both terms are divided by STRIP_WIDTH so they share one
@@ -414,10 +414,10 @@ namespace torteZa
                                     // The distance is floored at zero so the printed product is
                                     // never negative.
                                     if (critDist < 0) critDist = 0;
-                                    calcStep(calcCol, $"{shearStep}) One-way shear check", "Vu = wu × (L/2 - d); φVc = 0.75 × 0.17√f'c × bw × d",
+                                    SDSlStep($"{shearStep}) One-way shear check", "Vu = wu × (L/2 - d); φVc = 0.75 × 0.17√f'c × bw × d",
                                         $"Vu = {wu_kPa:F2} × {critDist:F3} = {Vu_1w:F2} kN/m; " +
                                         $"φVc = 0.75 × 0.17 × √{fc_MPa:F1} × 1000 × {d_mm:F1} / 1000 = {phiVc_1w:F2} kN/m → {(shearOK_1w ? "OK" : "NG")}",
-                                        "§7.5.3, 22.5.5.1");
+                                        "§7.5.3, 22.5.5.1", ref calcCol);
                                 }
                                 // Two-way checks
                                 else
@@ -425,22 +425,22 @@ namespace torteZa
                                     // The clear span is floored at 0.65L. The floor only governs
                                     // when the column is wider than 0.35L. Example: L1 = 6000 and
                                     // c1 = 400 give max(5600, 3900) = 5600 mm.
-                                    calcStep(calcCol, "7) Clear spans", "Ln = max(L - c, 0.65L)",
-                                        $"Ln1 = max({L1_mm:F0} - {c1_mm:F0}, 0.65×{L1_mm:F0}) = {Ln1:F0} mm; Ln2 = max({L2_mm:F0} - {c2_mm:F0}, 0.65×{L2_mm:F0}) = {Ln2:F0} mm", "§8.10.3.2");
+                                    SDSlStep("7) Clear spans", "Ln = max(L - c, 0.65L)",
+                                        $"Ln1 = max({L1_mm:F0} - {c1_mm:F0}, 0.65×{L1_mm:F0}) = {Ln1:F0} mm; Ln2 = max({L2_mm:F0} - {c2_mm:F0}, 0.65×{L2_mm:F0}) = {Ln2:F0} mm", "§8.10.3.2", ref calcCol);
                                     // The L2 bars sit on top of the L1 bars, so d_L2 is one bar
                                     // diameter less. Example: h = 200, cover = 20 and Ø12 give
                                     // d_L1 = 174 mm and d_L2 = 162 mm.
-                                    calcStep(calcCol, "8) Effective depths (two layers)", "d_L1 = h - cover - db/2; d_L2 = h - cover - db - db/2",
-                                        $"d_L1 = {h_mm:F0} - {cover_mm:F0} - {mainBarDia}/2 = {d_L1:F1} mm; d_L2 = {h_mm:F0} - {cover_mm:F0} - {mainBarDia} - {mainBarDia}/2 = {d_L2:F1} mm", "§20.6.1");
+                                    SDSlStep("8) Effective depths (two layers)", "d_L1 = h - cover - db/2; d_L2 = h - cover - db - db/2",
+                                        $"d_L1 = {h_mm:F0} - {cover_mm:F0} - {mainBarDia}/2 = {d_L1:F1} mm; d_L2 = {h_mm:F0} - {cover_mm:F0} - {mainBarDia} - {mainBarDia}/2 = {d_L2:F1} mm", "§20.6.1", ref calcCol);
                                     // The strip width is governed by the shorter span. Example: L1
                                     // = 6000 and L2 = 5000 give a half width of 1250 mm and a
                                     // column strip of 2500 mm.
-                                    calcStep(calcCol, "9) Column strip & middle strip widths", "CS width = 2 × min(L1/4, L2/4); MS width = perp. span - CS width",
-                                        $"CS half = min({L1_mm:F0}/4, {L2_mm:F0}/4) = {Math.Min(L1_mm,L2_mm)/4.0:F0} mm; CS = {csWidth[0]:F0} mm; MS(L1) = {msWidth[0]:F0} mm; MS(L2) = {msWidth[1]:F0} mm", "§8.4.1.5");
+                                    SDSlStep("9) Column strip & middle strip widths", "CS width = 2 × min(L1/4, L2/4); MS width = perp. span - CS width",
+                                        $"CS half = min({L1_mm:F0}/4, {L2_mm:F0}/4) = {Math.Min(L1_mm,L2_mm)/4.0:F0} mm; CS = {csWidth[0]:F0} mm; MS(L1) = {msWidth[0]:F0} mm; MS(L2) = {msWidth[1]:F0} mm", "§8.4.1.5", ref calcCol);
                                     // Worked example: wu = 10 kPa, L2 = 5000 mm and Ln1 = 5600 mm
                                     // give 10 × 5 × 5.6² / 8 = 39.2 kN-m.
-                                    calcStep(calcCol, "10) Total static moment - L1 direction (Mo)", "Mo = wu × L2 × Ln1² / 8",
-                                        $"Mo = {wu_kPa:F2} × ({L2_mm:F0}/1000) × ({Ln1:F0}/1000)² / 8 = {Mo[0]:F2} kN-m", "§8.10.3.2");
+                                    SDSlStep("10) Total static moment - L1 direction (Mo)", "Mo = wu × L2 × Ln1² / 8",
+                                        $"Mo = {wu_kPa:F2} × ({L2_mm:F0}/1000) × ({Ln1:F0}/1000)² / 8 = {Mo[0]:F2} kN-m", "§8.10.3.2", ref calcCol);
 
                                     string momStrL1 = "";
                                     for (int m = 0; m < 3; m++)
@@ -449,7 +449,7 @@ namespace torteZa
                                         if (mom < 0.000001) continue;
                                         momStrL1 += $"{momNames[m]}: {momentFractions[m]*100:F0}% of Mo = {mom:F2} kN-m (CS {csFractions[m]*100:F0}% = {Mu_strip[0,m,0]:F2}, MS = {Mu_strip[0,m,1]:F2}); ";
                                     }
-                                    calcStep(calcCol, "11) Moment distribution - L1 (DDM)", "Ext.Neg / Pos / Int.Neg fractions of Mo; CS/MS split per ACI Table 8.10.5", momStrL1.TrimEnd(' ', ';'), "§8.10.4, 8.10.5");
+                                    SDSlStep("11) Moment distribution - L1 (DDM)", "Ext.Neg / Pos / Int.Neg fractions of Mo; CS/MS split per ACI Table 8.10.5", momStrL1.TrimEnd(' ', ';'), "§8.10.4, 8.10.5", ref calcCol);
 
                                     string reinfL1 = "";
                                     for (int m = 0; m < 3; m++)
@@ -461,11 +461,11 @@ namespace torteZa
                                         string spStr = spacing_strip[0, m, 0] > 0 ? $"Ø{mainBarDia}@{spacing_strip[0, m, 0]:F0}" : "-";
                                         reinfL1 += $"{momNames[m]} CS: As,req = {As_strip_req[0,m,0]:F0} mm²/m → {spStr}; ";
                                     }
-                                    calcStep(calcCol, "12) Reinforcement design - L1 direction", "As = Mu / (φ × fy × jd); iterate; As,design = max(As,req, As,min); s = Ab/As × 1000",
-                                        reinfL1.TrimEnd(' ', ';') + $"; As,min = {As_min_2w:F0} mm²/m; smax = min(2h, 450) = {maxSpacing_2w:F0} mm", "§8.5.1, 8.7.2.2");
+                                    SDSlStep("12) Reinforcement design - L1 direction", "As = Mu / (φ × fy × jd); iterate; As,design = max(As,req, As,min); s = Ab/As × 1000",
+                                        reinfL1.TrimEnd(' ', ';') + $"; As,min = {As_min_2w:F0} mm²/m; smax = min(2h, 450) = {maxSpacing_2w:F0} mm", "§8.5.1, 8.7.2.2", ref calcCol);
 
-                                    calcStep(calcCol, "13) Total static moment - L2 direction (Mo)", "Mo = wu × L1 × Ln2² / 8",
-                                        $"Mo = {wu_kPa:F2} × ({L1_mm:F0}/1000) × ({Ln2:F0}/1000)² / 8 = {Mo[1]:F2} kN-m", "§8.10.3.2");
+                                    SDSlStep("13) Total static moment - L2 direction (Mo)", "Mo = wu × L1 × Ln2² / 8",
+                                        $"Mo = {wu_kPa:F2} × ({L1_mm:F0}/1000) × ({Ln2:F0}/1000)² / 8 = {Mo[1]:F2} kN-m", "§8.10.3.2", ref calcCol);
 
                                     string momStrL2 = "";
                                     for (int m = 0; m < 3; m++)
@@ -474,7 +474,7 @@ namespace torteZa
                                         if (mom < 0.000001) continue;
                                         momStrL2 += $"{momNames[m]}: {momentFractions[m]*100:F0}% of Mo = {mom:F2} kN-m (CS {csFractions[m]*100:F0}% = {Mu_strip[1,m,0]:F2}, MS = {Mu_strip[1,m,1]:F2}); ";
                                     }
-                                    calcStep(calcCol, "14) Moment distribution - L2 (DDM)", "Same moment distribution coefficients applied to L2 direction", momStrL2.TrimEnd(' ', ';'), "§8.10.4, 8.10.5");
+                                    SDSlStep("14) Moment distribution - L2 (DDM)", "Same moment distribution coefficients applied to L2 direction", momStrL2.TrimEnd(' ', ';'), "§8.10.4, 8.10.5", ref calcCol);
 
                                     string reinfL2 = "";
                                     for (int m = 0; m < 3; m++)
@@ -483,16 +483,16 @@ namespace torteZa
                                         string spStr = spacing_strip[1, m, 0] > 0 ? $"Ø{mainBarDia}@{spacing_strip[1, m, 0]:F0}" : "-";
                                         reinfL2 += $"{momNames[m]} CS: As,req = {As_strip_req[1,m,0]:F0} mm²/m → {spStr}; ";
                                     }
-                                    calcStep(calcCol, "15) Reinforcement design - L2 direction", "As = Mu / (φ × fy × jd); iterate; As,design = max(As,req, As,min); s = Ab/As × 1000",
-                                        reinfL2.TrimEnd(' ', ';') + $"; As,min = {As_min_2w:F0} mm²/m; smax = {maxSpacing_2w:F0} mm", "§8.5.1, 8.7.2.2");
+                                    SDSlStep("15) Reinforcement design - L2 direction", "As = Mu / (φ × fy × jd); iterate; As,design = max(As,req, As,min); s = Ab/As × 1000",
+                                        reinfL2.TrimEnd(' ', ';') + $"; As,min = {As_min_2w:F0} mm²/m; smax = {maxSpacing_2w:F0} mm", "§8.5.1, 8.7.2.2", ref calcCol);
 
                                     // The smaller of the two layer depths is used because it gives
                                     // the lower shear capacity. It is used here for display only;
                                     // phiVc_2w is read from its field.
                                     double critD = Math.Min(d_L1, d_L2) / 1000.0;
-                                    calcStep(calcCol, "16) One-way shear check", "Vu = wu × (Ln/2 - d); φVc = 0.75 × 0.17√f'c × bw × d",
+                                    SDSlStep("16) One-way shear check", "Vu = wu × (Ln/2 - d); φVc = 0.75 × 0.17√f'c × bw × d",
                                         $"d = {critD*1000:F1} mm; Vu = {Vu_2w:F2} kN/m; φVc = 0.75 × 0.17 × √{fc_MPa:F1} × 1000 × {critD*1000:F1} / 1000 = {phiVc_2w:F2} kN/m → {(shearOK_2w ? "OK" : "NG")}",
-                                        "§22.5.5.1");
+                                        "§22.5.5.1", ref calcCol);
 
                                     // The cast makes the division floating point, so 600 × 400
                                     // gives βc = 1.50 and not 1. The ratio is always ≥ 1 because
@@ -509,9 +509,9 @@ namespace torteZa
                                     // bo is printed from its formula with dAvgP, but the total
                                     // shown is bo_punch from the field. Both must use the same
                                     // depth for the line to add up.
-                                    calcStep(calcCol, "17) Punching shear check (interior column)", "bo = 2(c1+d)+2(c2+d); vc = min(vc1, vc2, vc3); φVc = 0.75 × vc × bo × d",
+                                    SDSlStep("17) Punching shear check (interior column)", "bo = 2(c1+d)+2(c2+d); vc = min(vc1, vc2, vc3); φVc = 0.75 × vc × bo × d",
                                         $"bo = 2({c1_mm:F0}+{dAvgP*1000:F1})+2({c2_mm:F0}+{dAvgP*1000:F1}) = {bo_punch:F0} mm; βc = {betaC:F2}; λs = {lambdaS:F3}; vc = {vc_punch:F3} MPa; Vu = {Vu_punch:F2} kN; φVc = {phiVc_punch:F2} kN → {(punchingOK ? "OK" : "NG")}",
-                                        "§22.6.5.2");
+                                        "§22.6.5.2", ref calcCol);
                                 }
                             });
 
@@ -521,40 +521,75 @@ namespace torteZa
                                 legCol.Item().Background(accentHex).PaddingHorizontal(6).PaddingVertical(2.5f).Text("VARIABLES LEGEND").FontSize(7.5f).Bold().FontColor(Colors.White).LetterSpacing(0.5f);
                                 legCol.Item().PaddingTop(3).Table(t => {
                                     t.ColumnsDefinition(cols => { cols.ConstantColumn(62); cols.RelativeColumn(4); cols.ConstantColumn(48); });
-                                    t.Header(h => { h.Cell().Element(HC).Text("Symbol").FontSize(7).SemiBold(); h.Cell().Element(HC).Text("Description").FontSize(7).SemiBold(); h.Cell().Element(HC).Text("Units").FontSize(7).SemiBold(); });
-                                    leg(t, "h", "Slab thickness (overall)", "mm");
-                                    leg(t, "d", "Effective depth to tension steel", "mm");
-                                    leg(t, "L1, L2", "Center-to-center span lengths", "mm");
-                                    leg(t, "Ln", "Clear span (face-to-face of support)", "mm");
-                                    leg(t, "cc", "Clear concrete cover", "mm");
-                                    leg(t, "f'c", "Concrete compressive strength", "MPa");
-                                    leg(t, "fy", "Steel yield strength", "MPa");
-                                    leg(t, "Ec", "Concrete modulus of elasticity", "MPa");
-                                    leg(t, "β1", "Whitney stress block factor", "-");
-                                    leg(t, "wD", "Unfactored dead load", "kPa");
-                                    leg(t, "wL", "Unfactored live load", "kPa");
-                                    leg(t, "wu", "Factored uniform load (1.2D+1.6L)", "kPa");
-                                    leg(t, "h_min", "Minimum slab thickness (ACI table)", "mm");
-                                    leg(t, "Mu", "Factored bending moment", "kN-m/m");
-                                    leg(t, "As,req", "Required steel area per meter", "mm²/m");
-                                    leg(t, "As,min", "Minimum reinforcement area", "mm²/m");
-                                    leg(t, "As,prov", "Provided steel area per meter", "mm²/m");
-                                    leg(t, "Ab", "Area of one reinforcing bar", "mm²");
-                                    leg(t, "s", "Bar spacing (center to center)", "mm");
-                                    leg(t, "smax", "Maximum allowed bar spacing", "mm");
-                                    leg(t, "Vu", "Factored shear force", "kN/m");
-                                    leg(t, "φVc", "Design concrete shear capacity", "kN/m");
-                                    leg(t, "φ", "Strength reduction factor", "-");
+                                    t.Header(h => { h.Cell().Element(SDSlSecHdr).Text("Symbol").FontSize(7).SemiBold(); h.Cell().Element(SDSlSecHdr).Text("Description").FontSize(7).SemiBold(); h.Cell().Element(SDSlSecHdr).Text("Units").FontSize(7).SemiBold(); });
+                                    SDSlVar("h", "Slab thickness (overall)", "mm", ref t);
+                                    SDSlVar("d", "Effective depth to tension steel", "mm", ref t);
+                                    SDSlVar("L1, L2", "Center-to-center span lengths", "mm", ref t);
+                                    SDSlVar("Ln", "Clear span (face-to-face of support)", "mm", ref t);
+                                    SDSlVar("cc", "Clear concrete cover", "mm", ref t);
+                                    SDSlVar("f'c", "Concrete compressive strength", "MPa", ref t);
+                                    SDSlVar("fy", "Steel yield strength", "MPa", ref t);
+                                    SDSlVar("Ec", "Concrete modulus of elasticity", "MPa", ref t);
+                                    SDSlVar("β1", "Whitney stress block factor", "-", ref t);
+                                    SDSlVar("wD", "Unfactored dead load", "kPa", ref t);
+                                    SDSlVar("wL", "Unfactored live load", "kPa", ref t);
+                                    SDSlVar("wu", "Factored uniform load (1.2D+1.6L)", "kPa", ref t);
+                                    SDSlVar("h_min", "Minimum slab thickness (ACI table)", "mm", ref t);
+                                    SDSlVar("Mu", "Factored bending moment", "kN-m/m", ref t);
+                                    SDSlVar("As,req", "Required steel area per meter", "mm²/m", ref t);
+                                    SDSlVar("As,min", "Minimum reinforcement area", "mm²/m", ref t);
+                                    SDSlVar("As,prov", "Provided steel area per meter", "mm²/m", ref t);
+                                    SDSlVar("Ab", "Area of one reinforcing bar", "mm²", ref t);
+                                    SDSlVar("s", "Bar spacing (center to center)", "mm", ref t);
+                                    SDSlVar("smax", "Maximum allowed bar spacing", "mm", ref t);
+                                    SDSlVar("Vu", "Factored shear force", "kN/m", ref t);
+                                    SDSlVar("φVc", "Design concrete shear capacity", "kN/m", ref t);
+                                    SDSlVar("φ", "Strength reduction factor", "-", ref t);
                                     // Symbols for the direct design method and punching shear are
                                     // listed only for two-way slabs.
-                                    if (!isOneWay) { leg(t, "Mo", "Total static moment (DDM)", "kN-m"); leg(t, "CS", "Column strip", "-"); leg(t, "MS", "Middle strip", "-"); leg(t, "c1, c2", "Column dimensions", "mm"); leg(t, "bo", "Punching shear critical perimeter", "mm"); leg(t, "vc", "Punching shear stress capacity", "MPa"); leg(t, "βc", "Column aspect ratio (long/short)", "-"); leg(t, "λs", "Size effect factor", "-"); leg(t, "αs", "Column location factor", "-"); }
-                                    else { leg(t, "As,T&S", "Temperature & shrinkage steel", "mm²/m"); }
+                                    if (!isOneWay) { SDSlVar("Mo", "Total static moment (DDM)", "kN-m", ref t); SDSlVar("CS", "Column strip", "-", ref t); SDSlVar("MS", "Middle strip", "-", ref t); SDSlVar("c1, c2", "Column dimensions", "mm", ref t); SDSlVar("bo", "Punching shear critical perimeter", "mm", ref t); SDSlVar("vc", "Punching shear stress capacity", "MPa", ref t); SDSlVar("βc", "Column aspect ratio (long/short)", "-", ref t); SDSlVar("λs", "Size effect factor", "-", ref t); SDSlVar("αs", "Column location factor", "-", ref t); }
+                                    else { SDSlVar("As,T&S", "Temperature & shrinkage steel", "mm²/m", ref t); }
                                 });
                             });
                         });
                     });
                 });
             }).GeneratePdf(filePath);
+        }
+
+        /// <summary>
+        /// The report images are drawn by the panel routines at a scale set for a panel about
+        /// 340 px wide; a 1000 px image gives sf = 2.94.
+        /// </summary>
+        private byte[] RenderCrossSectionHighRes(int width, int height)
+        {
+            using var bmp = new Bitmap(width, height);
+            using var g = Graphics.FromImage(bmp);
+            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+            g.Clear(System.Drawing.Color.White);
+            if (calculationValid) DrawCrossSection(g, width, height, width / 340f);
+            using (var ms = new MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                return ms.ToArray();
+            }
+        }
+
+        private byte[] RenderDiagramHighRes(int width, int height)
+        {
+            using var bmp = new Bitmap(width, height);
+            using var g = Graphics.FromImage(bmp);
+            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+            g.Clear(System.Drawing.Color.White);
+            // The same choice as the panel: moment diagram for one-way, panel layout for two-way.
+            if (calculationValid && isOneWay) DrawOneWayMomentDiagram(g, width, height, width / 340f);
+            else if (calculationValid) DrawTwoWayPanelLayout(g, width, height, width / 340f);
+            using (var ms = new MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                return ms.ToArray();
+            }
         }
     }
 }

@@ -12,9 +12,6 @@ using System.Windows.Forms;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;
-using ConciseSectionToDwg.EtabsApi;
-using CDXetabs = ConciseSectionToDwg.EtabsApi;
-using CIXetabs = ConciseSectionToDwg.EtabsApi;
 using Color = System.Drawing.Color;
 
 namespace torteZa
