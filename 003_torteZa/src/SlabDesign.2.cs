@@ -69,7 +69,8 @@ namespace torteZa
             {
                 float dimY = (float)(py + pixH + 20f * sf);
                 g.DrawString(string.Format("L1 = {0:F0} mm", L1_mm), dimFont, dark, (float)(px + pixW / 2 - 30f * sf), dimY);
-                using (Pen dimPen = new Pen(TextDark, 1f * sf) { CustomEndCap = new System.Drawing.Drawing2D.AdjustableArrowCap(4f * sf, 4f * sf) })
+                // The arrow cap is sized in pen widths, and the pen width already carries sf.
+                using (Pen dimPen = new Pen(TextDark, 1f * sf) { CustomEndCap = new System.Drawing.Drawing2D.AdjustableArrowCap(4f, 4f) })
                 {
                     g.DrawLine(dimPen, (float)px, dimY + 7f * sf, (float)(px + pixW), dimY + 7f * sf);
                 }
@@ -229,8 +230,12 @@ namespace torteZa
             using (SolidBrush dark = new SolidBrush(TextDark))
             using (Pen dimPen = new Pen(TextDark, 1f * sf))
             {
-                g.DrawString(topTxt, lblFont, dark, sx, sy - 16f * sf);
-                g.DrawString(botTxt, lblFont, dark, sx, sy + sh + 4f * sf);
+                // The bar notes start at the section's left edge, moved left where they would run
+                // past the right side.
+                float botX = Math.Max(2f * sf, Math.Min(sx, w - g.MeasureString(botTxt, lblFont).Width - 2f * sf));
+                float topX = Math.Max(2f * sf, Math.Min(sx, w - g.MeasureString(topTxt, lblFont).Width - 2f * sf));
+                g.DrawString(topTxt, lblFont, dark, topX, sy - 16f * sf);
+                g.DrawString(botTxt, lblFont, dark, botX, sy + sh + 4f * sf);
 
                 // Thickness dimension on the left, effective depth on the right.
                 float dimX = sx - 10f * sf;
