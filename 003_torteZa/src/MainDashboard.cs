@@ -15,6 +15,19 @@ namespace torteZa
     {
         private static readonly (string Tab, string Title, Func<Form> Create)[] Tools =
         {
+            ("Concrete Design", "Column Design", () => new ColumnDesign()),
+            ("Concrete Design", "Beam Section Designer", () => new ConcreteBeamSectionDesigner()),
+            ("Calculators", "Slab as Beam Flanges", () => new SlabAsBeamFlangesForm()),
+            ("Calculators", "Reinforcement Calculator", () => new ReinforcementCalculatorForm()),
+            ("Calculators", "Intermediate Height Calculator", () => new IntermediateHeightCalculatorForm()),
+            ("ETABS", "Load Patterns", () => new LoadPatternsForm()),
+            ("ETABS", "Load Cases", () => new LoadCasesForm()),
+            ("ETABS", "Load Combinations", () => new LoadCombinationsForm()),
+            ("ETABS", "Load Combinations Envelope", () => new LoadCombinationsEnvelopeForm()),
+            ("ETABS", "Material Properties", () => new MaterialPropertiesForm()),
+            ("STAAD", "Wall Rebar Scheduler", () => new STAADWallRebarSchedulerForm()),
+            ("STAAD", "Node Label Extractor", () => new STAADNodeLabelExtractorForm()),
+            ("Files", "Large Files Remover", () => new LargeFilesRemoverForm()),
         };
 
         private System.ComponentModel.IContainer components = null;
