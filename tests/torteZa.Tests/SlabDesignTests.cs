@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.IO;
-using System.Reflection;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -10,9 +10,7 @@ namespace torteZa.Tests
 {
     public class SlabDesignTests
     {
-        const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Get<T>(SlabDesign f, string name) => (T)typeof(SlabDesign).GetField(name, Priv).GetValue(f);
+        static T Get<T>(SlabDesign f, string name) => Ui.Field<T>(f, name);
 
         static string Results(SlabDesign f) => Get<RichTextBox>(f, "txtResults").Text;
 
@@ -67,11 +65,16 @@ namespace torteZa.Tests
         public void Export_writes_a_two_page_report_with_both_drawings()
         {
             using var f = new SlabDesign();
+            f.Show();
             string path = Path.Combine(Path.GetTempPath(), "SlabDesignTests_report.pdf");
             File.Delete(path);
 
-            // Export PDF takes the path from a SaveFileDialog and hands it to GenerateReport.
-            typeof(SlabDesign).GetMethod("GenerateReport", Priv).Invoke(f, new object[] { path });
+            // The file dialog gets the path and is accepted; "Open file?" is answered No.
+            using (var boxes = new Ui.DialogAnswerer("No", path))
+            {
+                Get<Button>(f, "btnExportPDF").PerformClick();
+                Assert.Equal(new[] { "PDF exported successfully. Open file?" }, boxes.Messages.Skip(1));
+            }
 
             string pdf = Encoding.ASCII.GetString(File.ReadAllBytes(path));
             Assert.StartsWith("%PDF", pdf);
@@ -83,6 +86,7 @@ namespace torteZa.Tests
         public void Failed_checks_and_invalid_input_are_reported()
         {
             using var f = new SlabDesign();
+            f.Show();
             Get<ComboBox>(f, "cboSupportCondition").SelectedIndex = 3; // cantilever: h_min = L/10 = 500 mm
 
             Assert.Contains("h_min             =      500.0 mm     [NG: h below h_min]", Results(f));
@@ -92,6 +96,10 @@ namespace torteZa.Tests
             Get<TextBox>(f, "txtThickness").Text = "abc";
             Assert.Equal("  Enter valid design parameters to see results.", Results(f));
             Assert.Equal("Enter valid parameters", Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text);
+
+            using var boxes = new Ui.DialogAnswerer();
+            Get<Button>(f, "btnExportPDF").PerformClick();
+            Assert.Equal(new[] { "Please ensure all inputs are valid before exporting." }, boxes.Messages);
         }
     }
 }
