@@ -176,9 +176,9 @@ namespace torteZa
                                     t.ColumnsDefinition(c => { c.ConstantColumn(100); c.RelativeColumn(); c.ConstantColumn(30); });
                                     // Cells fill the table left to right, three per row, so these
                                     // three header cells make up the first row.
-                                    t.Cell().Element(Hdr).Text("Check").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
-                                    t.Cell().Element(Hdr).Text("Values").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
-                                    t.Cell().Element(Hdr).Text("Status").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
+                                    t.Cell().Element(SeparatorCellStyle).Text("Check").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
+                                    t.Cell().Element(SeparatorCellStyle).Text("Values").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
+                                    t.Cell().Element(SeparatorCellStyle).Text("Status").FontSize(7).SemiBold().FontColor(Colors.Grey.Darken2);
 
                                     if (IsIsolated)
                                     {

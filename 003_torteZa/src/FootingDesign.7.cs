@@ -33,7 +33,7 @@ namespace torteZa
         };
 
         // PDF PARAM HELPERS
-        private static void AddParamRow(string label, string value, TableDescriptor t)
+        private static void AddParamRow(string label, string value, ref TableDescriptor t)
         {
             // Label and value share one cell, so each call fills one column of the table.
             t.Cell().PaddingVertical(0.8f).Text(txt =>
@@ -60,7 +60,7 @@ namespace torteZa
             c.BorderBottom(0.5f).BorderColor(Colors.Grey.Lighten2).PaddingBottom(2f).PaddingVertical(1f);
 
         // Check table 3-value row
-        private static void AddCheckRow(string check, string values, bool pass, TableDescriptor t)
+        private static void AddCheckRow(string check, string values, bool pass, ref TableDescriptor t)
         {
             // Each call adds three cells, so the table needs exactly three columns or later rows
             // shift out of line.
@@ -81,6 +81,25 @@ namespace torteZa
         private static void AddStressRow(string label, string value, TableDescriptor t)
         {
             // Uses the same layout as the parameter rows, so stress values line up with them.
+            t.Cell().PaddingVertical(0.8f).Text(txt =>
+            {
+                txt.Span(label + ": ").FontSize(7.5f).FontColor(Colors.Grey.Darken2);
+                txt.Span(value).FontSize(7.5f).SemiBold();
+            });
+        }
+
+        // Load and reinforcement rows: one "label: value" cell each, laid out like the parameter rows
+        private static void AddLoadRow(string label, string value, ref TableDescriptor t)
+        {
+            t.Cell().PaddingVertical(0.8f).Text(txt =>
+            {
+                txt.Span(label + ": ").FontSize(7.5f).FontColor(Colors.Grey.Darken2);
+                txt.Span(value).FontSize(7.5f).SemiBold();
+            });
+        }
+
+        private static void AddRebarRow(string label, string value, ref TableDescriptor t)
+        {
             t.Cell().PaddingVertical(0.8f).Text(txt =>
             {
                 txt.Span(label + ": ").FontSize(7.5f).FontColor(Colors.Grey.Darken2);
