@@ -10,30 +10,6 @@ namespace corbeldesigner
 {
     public partial class Form1 : Form
     {
-        #region UI Controls
-
-        private TextBox txtWidth, txtProjection, txtDepth, txtBearingLength, txtCover;
-        private TextBox txtBarSizeAh;
-        private TextBox txtBarSizeAn, txtFy, txtFc, txtNuc, txtVu, txtResults;
-        
-        // 3D visualization
-        private DoubleBufferedPanel panel3D;
-        
-        // Multi-page drawings panel
-        private GroupBox groupBoxDrawings;
-        private DoubleBufferedPanel panelPlan;
-        private DoubleBufferedPanel panelFrontElevation;
-        private DoubleBufferedPanel panelSideElevation;
-
-        #endregion
-
-        #region Calculated Values
-
-        private int numBarsAn, numBarsAh, barSizeAn, barSizeAh;
-        private double An, Ah, developmentLength;
-
-        #endregion
-
         /// <summary>
         /// Recomputes the whole design from the text boxes and refreshes the report, 3D view,
         /// drawings and status bar. Any unparsable or failing input clears the report and redraws

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
@@ -15,6 +16,26 @@ namespace corbeldesigner
     {
         #region 3D Visualization Methods
         
+        /// <summary>
+        /// The left button starts a rotation and the right button a pan; MouseMove applies the drag
+        /// from lastMousePos and MouseUp or MouseLeave ends it.
+        /// </summary>
+        private void Panel3D_MouseDown(object sender, MouseEventArgs e)
+        {
+            panel3D.Focus();
+            lastMousePos = e.Location;
+            if (e.Button == MouseButtons.Left)
+            {
+                isRotating = true;
+                panel3D.Cursor = Cursors.SizeAll;
+            }
+            else if (e.Button == MouseButtons.Right)
+            {
+                isPanning = true;
+                panel3D.Cursor = Cursors.NoMove2D;
+            }
+        }
+
         /// <summary>
         /// Deltas are in pixels and measured from lastMousePos, so each move event applies only the
         /// motion since the previous event.
@@ -149,6 +170,227 @@ namespace corbeldesigner
             // percentage.
             lblTransparency.Text = $"Opacity: {transparencyLevel}";
             panel3D.Invalidate();
+        }
+        
+        /// <summary>
+        /// Draws the column, the corbel and its bars in an orthographic view turned by rotationY
+        /// about the vertical axis and then by rotationX, scaled by zoomLevel and moved by
+        /// panOffset. x runs along the projection (0 at the column face), y up from the soffit at
+        /// the column face and z across the width. The bars are drawn first and the concrete over
+        /// them with the slider's opacity, so they show through it. showHelp adds the mouse hints
+        /// of the on-screen view.
+        /// </summary>
+        private void DrawCorbel3D(Graphics g, int width, int height, bool showHelp)
+        {
+            g.Clear(Color.White);
+            g.SmoothingMode = SmoothingMode.AntiAlias;
+            if (width <= 0 || height <= 0) return;
+
+            if (!double.TryParse(txtWidth.Text, out double b) ||
+                !double.TryParse(txtProjection.Text, out double projection) ||
+                !double.TryParse(txtDepth.Text, out double depth) ||
+                !double.TryParse(txtCover.Text, out double cover) ||
+                b <= 0 || projection <= 0 || depth <= 0)
+            {
+                if (showHelp)
+                    g.DrawString("Enter valid inputs to see the 3D model", SystemFonts.DefaultFont, Brushes.Gray, 10, 10);
+                return;
+            }
+
+            // The proportions of the front elevation: the support is as thick as the width (at
+            // least 200) and the soffit rises to a quarter of the depth at the corbel face. The
+            // column runs one depth below and above the corbel.
+            double wallThickness = Math.Max(b, 200);
+            double stepUp = depth * 0.25;
+            double colBottom = -depth, colTop = 2 * depth;
+
+            double cosY = Math.Cos(rotationY), sinY = Math.Sin(rotationY);
+            double cosX = Math.Cos(rotationX), sinX = Math.Sin(rotationX);
+            // The model turns about the middle of its bounding box, and the box diagonal fills 85%
+            // of the smaller side at zoom 1.
+            double midX = (projection - wallThickness) / 2, midY = (colBottom + colTop) / 2, midZ = b / 2;
+            double diag = Math.Sqrt(Math.Pow(projection + wallThickness, 2) + Math.Pow(colTop - colBottom, 2) + b * b);
+            double scale = Math.Min(width, height) * 0.85 / diag * zoomLevel;
+            float cx = width / 2f + panOffset.X, cy = height / 2f + panOffset.Y;
+
+            // Rotated coordinates; the third one grows toward the viewer.
+            Func<double, double, double, double[]> rotate = (x, y, z) =>
+            {
+                x -= midX; y -= midY; z -= midZ;
+                double z1 = x * sinY + z * cosY;
+                return new[] { x * cosY - z * sinY, y * cosX - z1 * sinX, y * sinX + z1 * cosX };
+            };
+            Func<double[], PointF> toScreen = p => new PointF((float)(cx + p[0] * scale), (float)(cy - p[1] * scale));
+
+            // Bars: the primary bars follow the front elevation's profile and are spread across
+            // the width as in the side elevation; the ties are closed loops at its tie levels.
+            var barExtents = GetBarXExtents(b, projection, cover);
+            double startX = barExtents.Item1, endX = barExtents.Item3;
+            double topBarY = depth - cover;
+            double anchorBottomY = Math.Max(cover - depth * 0.5, -depth * 0.5);
+            double faceBottomY = stepUp + cover;
+            double tailX = -wallThickness / 2;
+            double tailY = stepUp / projection * tailX + cover;
+
+            var segments = new List<Tuple<double[], double[], bool>>();
+            double halfDia = 0.5 * (barSizeAh + barSizeAn);
+            double firstZ = cover + halfDia, lastZ = b - cover - halfDia;
+            if (lastZ <= firstZ) { firstZ = b / 2; lastZ = b / 2; }
+            double spacingZ = numBarsAn > 1 ? (lastZ - firstZ) / (numBarsAn - 1) : 0;
+            double[][] profile =
+            {
+                new[] { startX, anchorBottomY }, new[] { startX, topBarY }, new[] { endX, topBarY },
+                new[] { endX, faceBottomY }, new[] { tailX, tailY }
+            };
+            for (int i = 0; i < numBarsAn; i++)
+            {
+                double z = numBarsAn == 1 ? b / 2 : firstZ + i * spacingZ;
+                for (int k = 0; k + 1 < profile.Length; k++)
+                    segments.Add(Tuple.Create(rotate(profile[k][0], profile[k][1], z), rotate(profile[k + 1][0], profile[k + 1][1], z), true));
+            }
+
+            int numHoriz = Math.Max(2, Math.Min(numBarsAh, 6));
+            double upperY = topBarY - 50;
+            double lowerY = Math.Min(cover, upperY - 50);
+            double horizSpacing = (upperY - lowerY) / (numHoriz - 1);
+            for (int i = 0; i < numHoriz; i++)
+            {
+                double y = upperY - i * horizSpacing;
+                double[][] loop = { rotate(startX, y, cover), rotate(endX, y, cover), rotate(endX, y, b - cover), rotate(startX, y, b - cover) };
+                for (int k = 0; k < 4; k++)
+                    segments.Add(Tuple.Create(loop[k], loop[(k + 1) % 4], false));
+            }
+
+            // Far segments first.
+            segments.Sort((s1, s2) => (s1.Item1[2] + s1.Item2[2]).CompareTo(s2.Item1[2] + s2.Item2[2]));
+            using (Pen mainPen = new Pen(Color.Green, Math.Max(1.5f, (float)(barSizeAn * scale))))
+            using (Pen tiePen = new Pen(Color.Red, Math.Max(1.2f, (float)(barSizeAh * scale))))
+            {
+                mainPen.StartCap = mainPen.EndCap = LineCap.Round;
+                tiePen.StartCap = tiePen.EndCap = LineCap.Round;
+                foreach (var s in segments)
+                    g.DrawLine(s.Item3 ? mainPen : tiePen, toScreen(s.Item1), toScreen(s.Item2));
+            }
+
+            // Concrete: the column box and the corbel prism, each drawn as its faces that turn
+            // toward the viewer. The two meet in the plane x = 0, so the solid on the far side of
+            // that plane is drawn first.
+            double[][][] column =
+            {
+                new[] { rotate(-wallThickness, colBottom, 0), rotate(0, colBottom, 0), rotate(0, colTop, 0), rotate(-wallThickness, colTop, 0) },
+                new[] { rotate(-wallThickness, colBottom, b), rotate(0, colBottom, b), rotate(0, colTop, b), rotate(-wallThickness, colTop, b) },
+                new[] { rotate(-wallThickness, colBottom, 0), rotate(-wallThickness, colTop, 0), rotate(-wallThickness, colTop, b), rotate(-wallThickness, colBottom, b) },
+                new[] { rotate(0, colBottom, 0), rotate(0, colTop, 0), rotate(0, colTop, b), rotate(0, colBottom, b) },
+                new[] { rotate(-wallThickness, colBottom, 0), rotate(0, colBottom, 0), rotate(0, colBottom, b), rotate(-wallThickness, colBottom, b) },
+                new[] { rotate(-wallThickness, colTop, 0), rotate(0, colTop, 0), rotate(0, colTop, b), rotate(-wallThickness, colTop, b) }
+            };
+            double[][] section = { new[] { 0.0, 0.0 }, new[] { projection, stepUp }, new[] { projection, depth }, new[] { 0.0, depth } };
+            var corbel = new List<double[][]>
+            {
+                section.Select(p => rotate(p[0], p[1], 0)).ToArray(),
+                section.Select(p => rotate(p[0], p[1], b)).ToArray()
+            };
+            for (int k = 0; k < 4; k++)
+            {
+                double[] p = section[k], q = section[(k + 1) % 4];
+                corbel.Add(new[] { rotate(p[0], p[1], 0), rotate(q[0], q[1], 0), rotate(q[0], q[1], b), rotate(p[0], p[1], b) });
+            }
+
+            EnsureConcreteTexture();
+            bool corbelNearer = sinY * cosX > 0;
+            DrawSolid3D(g, corbelNearer ? column : corbel.ToArray(), toScreen);
+            DrawSolid3D(g, corbelNearer ? corbel.ToArray() : column, toScreen);
+
+            // The legend grows with the picture, so it stays legible in the report's larger capture.
+            using (var font = new Font("Segoe UI", Math.Max(8f, Math.Min(width, height) / 50f)))
+            {
+                float lineH = font.GetHeight(g);
+                g.DrawString($"Primary bars: {numBarsAn} - D{barSizeAn}", font, Brushes.Green, 8, height - 2 * lineH - 6);
+                g.DrawString($"Horizontal ties: {numBarsAh} - D{barSizeAh}", font, Brushes.Red, 8, height - lineH - 6);
+                if (showHelp)
+                    g.DrawString("Left-drag: rotate | Right-drag: pan | Wheel: zoom | Double-click: reset", font, Brushes.Gray, 8, 6);
+            }
+        }
+
+        /// <summary>
+        /// Fills the faces of one convex solid that turn toward the viewer: a shade from the
+        /// face's slope to a light from the upper left, the concrete texture over it, and the
+        /// edges. The alpha of the fill is the slider's opacity.
+        /// </summary>
+        private void DrawSolid3D(Graphics g, double[][][] faces, Func<double[], PointF> toScreen)
+        {
+            double[] centre = new double[3];
+            int count = 0;
+            foreach (var f in faces)
+                foreach (var p in f) { centre[0] += p[0]; centre[1] += p[1]; centre[2] += p[2]; count++; }
+            for (int i = 0; i < 3; i++) centre[i] /= count;
+
+            double lx = -0.4, ly = 0.6, lz = 0.7, ll = Math.Sqrt(lx * lx + ly * ly + lz * lz);
+            using (Pen edgePen = new Pen(Color.FromArgb(Math.Min(255, transparencyLevel + 80), 70, 70, 70), 1.2f))
+            {
+                foreach (var f in faces)
+                {
+                    double[] u = { f[1][0] - f[0][0], f[1][1] - f[0][1], f[1][2] - f[0][2] };
+                    double[] v = { f[2][0] - f[0][0], f[2][1] - f[0][1], f[2][2] - f[0][2] };
+                    double nx = u[1] * v[2] - u[2] * v[1], ny = u[2] * v[0] - u[0] * v[2], nz = u[0] * v[1] - u[1] * v[0];
+                    double fx = f.Average(p => p[0]) - centre[0], fy = f.Average(p => p[1]) - centre[1], fz = f.Average(p => p[2]) - centre[2];
+                    // The normal is turned outward, away from the middle of the solid.
+                    if (nx * fx + ny * fy + nz * fz < 0) { nx = -nx; ny = -ny; nz = -nz; }
+                    double nl = Math.Sqrt(nx * nx + ny * ny + nz * nz);
+                    if (nl == 0 || nz <= 0) continue;
+
+                    double light = 0.55 + 0.45 * Math.Max(0, (nx * lx + ny * ly + nz * lz) / (nl * ll));
+                    PointF[] pts = f.Select(toScreen).ToArray();
+                    using (var brush = new SolidBrush(Color.FromArgb(transparencyLevel, (int)(205 * light), (int)(205 * light), (int)(200 * light))))
+                    {
+                        g.FillPolygon(brush, pts);
+                    }
+                    g.FillPolygon(concreteTextureBrush, pts);
+                    g.DrawPolygon(edgePen, pts);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the speckled concrete texture again when the opacity has changed since it was
+        /// last built. The speckles come from a fixed seed, so the texture does not change from
+        /// one paint to the next.
+        /// </summary>
+        private void EnsureConcreteTexture()
+        {
+            if (concreteTextureBrush != null && concreteTextureAlpha == transparencyLevel) return;
+            concreteTextureBrush?.Dispose();
+            concreteTextureBitmap?.Dispose();
+
+            var rnd = new Random(1234);
+            concreteTextureBitmap = new Bitmap(64, 64);
+            for (int x = 0; x < 64; x++)
+            {
+                for (int y = 0; y < 64; y++)
+                {
+                    double r = rnd.NextDouble();
+                    if (r < 0.12)
+                        concreteTextureBitmap.SetPixel(x, y, Color.FromArgb(transparencyLevel * 2 / 5, 90, 90, 90));
+                    else if (r < 0.2)
+                        concreteTextureBitmap.SetPixel(x, y, Color.FromArgb(transparencyLevel * 2 / 5, 245, 245, 240));
+                }
+            }
+            concreteTextureBrush = new TextureBrush(concreteTextureBitmap);
+            concreteTextureAlpha = transparencyLevel;
+        }
+
+        /// <summary>
+        /// The current 3D view drawn into a new bitmap for the report, without the mouse hints.
+        /// The caller disposes it.
+        /// </summary>
+        private Bitmap Capture3DModelBitmap(int width, int height)
+        {
+            var bmp = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                DrawCorbel3D(g, width, height, false);
+            }
+            return bmp;
         }
         
         #endregion
@@ -722,6 +964,21 @@ namespace corbeldesigner
         #endregion
         
         #region Utility Methods
+        /// <summary>
+        /// Where the primary bars run along the projection, x = 0 being the column face: from one
+        /// cover inside the back of the support (Item1), past the column face (Item2), to one cover
+        /// inside the corbel face (Item3). The support is as thick as the width, at least 200.
+        /// </summary>
+        private Tuple<double, double, double> GetBarXExtents(double width, double projection, double cover)
+        {
+            double wallThickness = Math.Max(width, 200);
+            double startX = -wallThickness + cover;
+            double endX = projection - cover;
+            // If the cover leaves no room in the corbel, the bars stop at its middle.
+            if (endX <= 0) endX = projection / 2;
+            return Tuple.Create(startX, 0.0, endX);
+        }
+
         /// <summary>
         /// The table values equal π·d²/4 rounded to one decimal. Example: 20 gives 314.16, stored
         /// as 314.2.

@@ -55,5 +55,8 @@ namespace corbeldesigner
             table.Cell().Element(ReinforcementCellStyle).Text(req).FontSize(7.5f);
             table.Cell().Element(ReinforcementCellStyle).Text(prov).FontSize(7.5f).SemiBold();
         }
+
+        internal static QuestPDF.Infrastructure.IContainer ReinforcementCellStyle(QuestPDF.Infrastructure.IContainer c) =>
+            c.PaddingVertical(1.2f);
     }
 }

@@ -37,37 +37,6 @@ namespace corbeldesigner
         private double Ah = 0;
         private double developmentLength = 0;
 
-        #region Designer-generated UI members (required for compilation)
-        private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.GroupBox groupBoxGeometry;
-        private System.Windows.Forms.TextBox txtWidth, txtProjection, txtDepth, txtBearingLength, txtCover;
-        private System.Windows.Forms.Label label1, label2, label3, label4, label5;
-        private System.Windows.Forms.GroupBox groupBoxMaterials;
-        private System.Windows.Forms.Label label11, label10;
-        private System.Windows.Forms.TextBox txtBarSizeAh, txtBarSizeAn;
-        private System.Windows.Forms.Label label7, label6;
-        private System.Windows.Forms.TextBox txtFy;
-        private System.Windows.Forms.TextBox txtFc;
-        private System.Windows.Forms.GroupBox groupBoxLoads;
-        private System.Windows.Forms.Label label9, label8;
-        private System.Windows.Forms.TextBox txtNuc, txtVu;
-        private System.Windows.Forms.GroupBox groupBoxResults;
-        private System.Windows.Forms.TextBox txtResults;
-        private System.Windows.Forms.Button btnDetailedReport;
-        private System.Windows.Forms.GroupBox groupBox3DView;
-        private DoubleBufferedPanel panel3D;
-        private System.Windows.Forms.TrackBar trackBarTransparency;
-        private System.Windows.Forms.Label lblTransparency;
-        private System.Windows.Forms.GroupBox groupBoxDrawings;
-        private DoubleBufferedPanel panelPlan, panelFrontElevation, panelSideElevation;
-        private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusRight;
-        private System.Windows.Forms.Button btnReset;
-
-        #endregion Designer-generated UI members
-        private System.Windows.Forms.ToolTip toolTip1;
-
         public Form1()
         {
             InitializeComponent();            
@@ -181,6 +150,110 @@ namespace corbeldesigner
         private void Input_TextChanged(object sender, EventArgs e)
         {
             PerformCalculation();
+        }
+
+        private void ApplyProfessionalTheme()
+        {
+            BackColor = SurfaceBg;
+            GroupBox[] groupBoxes = { groupBoxGeometry, groupBoxMaterials, groupBoxLoads,
+                                      groupBoxResults, groupBox3DView, groupBoxDrawings };
+            foreach (var gb in groupBoxes)
+            {
+                gb.BackColor = CardWhite;
+                gb.ForeColor = AccentBlue;
+                foreach (Control child in gb.Controls)
+                {
+                    if (child is Label label)
+                    {
+                        label.ForeColor = TextDark;
+                    }
+                    else if (child is TextBox tb)
+                    {
+                        tb.BorderStyle = BorderStyle.FixedSingle;
+                        tb.BackColor = Color.White;
+                        tb.ForeColor = Color.FromArgb(30, 30, 30);
+                    }
+                }
+            }
+            txtResults.BackColor = Color.FromArgb(249, 250, 251);
+            ApplyButtonStyle(btnDetailedReport, AccentBlue, Color.White);
+            ApplyButtonStyle(btnReset, NeutralGray, Color.White);
+            statusStrip1.BackColor = AccentBlue;
+            statusStrip1.SizingGrip = true;
+            toolStripStatusLabel1.ForeColor = Color.White;
+            toolStripStatusRight.ForeColor = Color.FromArgb(191, 219, 254);
+        }
+
+        private void ApplyButtonStyle(Button btn, Color backColor, Color foreColor)
+        {
+            btn.FlatStyle = FlatStyle.Flat;
+            btn.FlatAppearance.BorderSize = 0;
+            btn.FlatAppearance.MouseOverBackColor = ControlPaint.Light(backColor, 0.15f);
+            btn.FlatAppearance.MouseDownBackColor = ControlPaint.Dark(backColor, 0.1f);
+            btn.BackColor = backColor;
+            btn.ForeColor = foreColor;
+            btn.Font = new Font("Segoe UI", 9.0f, FontStyle.Bold);
+            btn.Cursor = Cursors.Hand;
+        }
+
+        private void SetupTooltips()
+        {
+            toolTip1.AutoPopDelay = 10000;
+            toolTip1.InitialDelay = 400;
+            toolTip1.ReshowDelay = 100;
+
+            toolTip1.SetToolTip(txtWidth, "Corbel width b (mm), equal to the column width");
+            toolTip1.SetToolTip(txtProjection, "Projection a of the corbel from the column face (mm)");
+            toolTip1.SetToolTip(txtDepth, "Total depth h of the corbel at the column face (mm)");
+            toolTip1.SetToolTip(txtBearingLength, "Length of the bearing plate along the projection (mm)\nThe load acts at its centre");
+            toolTip1.SetToolTip(txtCover, "Distance from the top face to the centre of the primary bars (mm)");
+            toolTip1.SetToolTip(txtFc, "Concrete compressive strength (MPa)\nTypical: 25, 30, 35, 40 MPa");
+            toolTip1.SetToolTip(txtFy, "Steel yield strength (MPa)\nTypical: 420 MPa (Grade 60)");
+            toolTip1.SetToolTip(txtBarSizeAn, "Primary tension bar diameter (mm)\nStandard: 10, 12, 16, 20, 25, 32");
+            toolTip1.SetToolTip(txtBarSizeAh, "Horizontal tie bar diameter (mm)\nStandard: 10, 12, 16");
+            toolTip1.SetToolTip(txtVu, "Factored vertical load (kN)");
+            toolTip1.SetToolTip(txtNuc, "Factored horizontal tension (kN)\nTaken as at least 0.2 Vu");
+            toolTip1.SetToolTip(panel3D, "Left-drag: rotate | Right-drag: pan | Wheel: zoom | Double-click: reset view");
+            toolTip1.SetToolTip(trackBarTransparency, "Opacity of the concrete in the 3D view");
+            toolTip1.SetToolTip(btnDetailedReport, "Preview and save the PDF calculation report (Ctrl+P)");
+            toolTip1.SetToolTip(btnReset, "Restore the default input values (Ctrl+R)");
+        }
+
+        /// <summary>
+        /// Handles the shortcuts the status bar lists before the focused control sees them, so they
+        /// work while typing in a text box.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            switch (keyData)
+            {
+                case Keys.F5: PerformCalculation(); return true;
+                case Keys.Control | Keys.R: btnReset.PerformClick(); return true;
+                case Keys.Control | Keys.P: btnDetailedReport.PerformClick(); return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        private void UpdateStatusBar(string message)
+        {
+            toolStripStatusLabel1.Text = message;
+        }
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            // The same defaults as Form1_Load. Each assignment recalculates through Input_TextChanged.
+            txtWidth.Text = "400";
+            txtProjection.Text = "250";
+            txtDepth.Text = "400";
+            txtBearingLength.Text = "200";
+            txtCover.Text = "40";
+            txtFc.Text = "30";
+            txtFy.Text = "420";
+            txtBarSizeAn.Text = "16";
+            txtBarSizeAh.Text = "10";
+            txtVu.Text = "300";
+            txtNuc.Text = "50";
+            UpdateStatusBar("Reset - Default values restored");
         }
         
         private void btnDetailedReport_Click(object sender, EventArgs e)
