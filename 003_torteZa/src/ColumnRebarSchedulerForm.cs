@@ -6,14 +6,11 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 using ClosedXML.Excel;
-using torteZa.DgnUtil;
 using ETABSv1;
 using QuestPDF.Infrastructure;
-using torteZa.ColumnRebarDraw;
 using Image = QuestPDF.Infrastructure.Image;
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;
-using Column_Rebar_Scheduler;
 
 namespace torteZa
 {
