@@ -51,9 +51,14 @@ namespace torteZa.Tests
                     }
                 }
                 Assert.Equal(new[] { "Concrete Design", "Calculators", "ETABS", "STAAD", "Files" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
-                Assert.Contains("ColumnDesign", opened);
-                Assert.Contains("LargeFilesRemoverForm", opened);
-                Assert.Equal(opened.Count, opened.Distinct().Count());
+                Assert.Equal(new[]
+                {
+                    "ColumnDesign", "FootingDesign", "SlabDesign", "ConcreteBeamSectionDesigner", "Form1",
+                    "SlabAsBeamFlangesForm", "ReinforcementCalculatorForm", "IntermediateHeightCalculatorForm",
+                    "ColumnRebarSchedulerForm", "LoadPatternsForm", "LoadCasesForm", "LoadCombinationsForm",
+                    "LoadCombinationsEnvelopeForm", "MaterialPropertiesForm", "PierAndSpandrelLabelForm",
+                    "STAADWallRebarSchedulerForm", "STAADNodeLabelExtractorForm", "Form1", "LargeFilesRemoverForm"
+                }, opened);
 
                 string about = null;
                 user.Inspect = dialog => about = Ui.All(dialog).OfType<TextBox>().Single().Text;
