@@ -54,17 +54,7 @@ namespace corbeldesigner
         private void Form1_Load(object sender, EventArgs e)
         {
             // Initialize default values
-            txtWidth.Text = "400";
-            txtProjection.Text = "250";
-            txtDepth.Text = "400";
-            txtBearingLength.Text = "200";
-            txtCover.Text = "40";
-            txtFc.Text = "30";
-            txtFy.Text = "420";
-            txtBarSizeAn.Text = "16";
-            txtBarSizeAh.Text = "10";
-            txtVu.Text = "300";
-            txtNuc.Text = "50";
+            SetDefaultInputs();
 
             // Attach event handlers
             txtWidth.TextChanged += Input_TextChanged;
@@ -241,7 +231,13 @@ namespace corbeldesigner
 
         private void btnReset_Click(object sender, EventArgs e)
         {
-            // The same defaults as Form1_Load. Each assignment recalculates through Input_TextChanged.
+            // Each assignment recalculates through Input_TextChanged.
+            SetDefaultInputs();
+            UpdateStatusBar("Reset - Default values restored");
+        }
+
+        private void SetDefaultInputs()
+        {
             txtWidth.Text = "400";
             txtProjection.Text = "250";
             txtDepth.Text = "400";
@@ -253,7 +249,6 @@ namespace corbeldesigner
             txtBarSizeAh.Text = "10";
             txtVu.Text = "300";
             txtNuc.Text = "50";
-            UpdateStatusBar("Reset - Default values restored");
         }
         
         private void btnDetailedReport_Click(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace torteZa.Tests
 
         public void Dispose() => form.Dispose();
 
-        private T Field<T>(string name) => Dialogs.Field<T>(form, name);
+        private T Field<T>(string name) => Ui.Field<T>(form, name);
 
         private void Click(string button) => Field<Button>(button).PerformClick();
 
@@ -105,11 +105,7 @@ namespace torteZa.Tests
             string csv = Path.Combine(Path.GetTempPath(), "summary-" + Guid.NewGuid().ToString("N") + ".csv");
             Extract();
 
-            using (new Dialogs(other: save =>
-            {
-                save.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = csv;
-                save.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-            }))
+            using (new Ui.DialogAnswerer("Save", csv))
                 Click("btnExportData");
 
             var lines = File.ReadAllLines(csv);
@@ -178,7 +174,7 @@ namespace torteZa.Tests
             Extract();
             Click("btnGenerateSchedule");
 
-            using (var answers = new Dialogs("Yes"))
+            using (var answers = new Ui.DialogAnswerer("Yes"))
             {
                 Click("btnExportToCAD");
                 Assert.Contains("Target Model: Current AutoCAD Model", answers.Messages[0]);

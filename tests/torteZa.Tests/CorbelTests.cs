@@ -103,32 +103,16 @@ namespace torteZa.Tests
             string path = Path.Combine(Path.GetTempPath(), "corbel-" + Guid.NewGuid() + ".pdf");
             Size page = Size.Empty;
             using (var f = Open())
-            using (var timer = new Timer { Interval = 300 })
+            using (new Ui.DialogAnswerer("Save", path)
             {
-                // The preview and the save dialog are modal: the timer drives them from inside
-                // their loops, and posts the Save click so that its own dialog does not block a tick.
-                timer.Tick += (s, e) =>
+                Handle = preview =>
                 {
-                    var forms = Application.OpenForms.Cast<Form>().ToList();
-                    var saveAs = forms.FirstOrDefault(x => x.Text == "Save As");
-                    var preview = forms.FirstOrDefault(x => x.Text == "Detailed Calculation Report Preview");
-                    if (saveAs != null)
-                    {
-                        All(saveAs).OfType<ComboBox>().First(c => c.Text == "CorbelReport.pdf").Text = path;
-                        All(saveAs).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                    }
-                    else if (preview != null && page.IsEmpty)
-                    {
-                        page = All(preview).OfType<PictureBox>().Single().Image.Size;
-                        var save = All(preview).OfType<Button>().First(b => b.Text == "Save PDF...");
-                        f.BeginInvoke((Action)save.PerformClick);
-                    }
-                    else if (preview != null && File.Exists(path))
-                    {
-                        preview.Close();
-                    }
-                };
-                timer.Start();
+                    page = Ui.All(preview).OfType<PictureBox>().Single().Image.Size;
+                    Ui.All(preview).OfType<Button>().First(b => b.Text == "Save PDF...").PerformClick();
+                    preview.Close();
+                }
+            })
+            {
                 Get<Button>(f, "btnDetailedReport").PerformClick();
             }
 
@@ -137,8 +121,5 @@ namespace torteZa.Tests
             File.Delete(path);
             Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
         }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
-            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ETABSv1;
 using Xunit;
@@ -28,7 +26,7 @@ namespace torteZa.Tests
 
         public void Dispose() => form.Dispose();
 
-        private T Field<T>(string name) => Dialogs.Field<T>(form, name);
+        private T Field<T>(string name) => Ui.Field<T>(form, name);
 
         private void Click(string button) => Field<Button>(button).PerformClick();
 
@@ -39,7 +37,7 @@ namespace torteZa.Tests
             models.Items.Add(new ETABSIntegration.ETABSInstanceInfo { Instance = instance, ModelName = "Tower.EDB", ModelPath = instance.SapModel.GetModelFilename(true) });
             models.SelectedIndex = 0;
             models.Enabled = Field<Button>("buttonConnectETABS").Enabled = true;
-            using (new Dialogs())
+            using (new Ui.DialogAnswerer("Yes"))
                 Click("buttonConnectETABS");
         }
 
@@ -57,7 +55,7 @@ namespace torteZa.Tests
         {
             Field<TextBox>("textBoxPrefix").Text = "P";
             Field<NumericUpDown>("numericUpDownCount").Value = 4;
-            using (new Dialogs())
+            using (new Ui.DialogAnswerer("Yes"))
             {
                 Click("buttonGenerateLabels");
                 Click("buttonExportToETABS");
@@ -83,7 +81,7 @@ namespace torteZa.Tests
             Connect(etabs);
             Field<RadioButton>("radioButtonSpandrel").Checked = true;
             Field<TextBox>("textBoxSpandrelPrefix").Text = "S";
-            using (new Dialogs())
+            using (new Ui.DialogAnswerer("Yes"))
             {
                 Click("buttonGenerateSpandrelFromSelection");
                 Click("buttonExportToETABS");
@@ -102,14 +100,14 @@ namespace torteZa.Tests
             LabelWallsP1toP4();
             string[] listed = null;
 
-            using (new Dialogs(other: shown =>
+            using (new Ui.DialogAnswerer("Yes") { Handle = shown =>
             {
-                var piers = Dialogs.Field<ListBox>(shown, "listBoxPierLabels");
+                var piers = Ui.Field<ListBox>(shown, "listBoxPierLabels");
                 listed = piers.Items.Cast<string>().ToArray();
                 piers.SelectedItem = "P2";
-                Dialogs.Field<Button>(shown, "buttonDeleteSelectedPierLabels").PerformClick();
+                Ui.Field<Button>(shown, "buttonDeleteSelectedPierLabels").PerformClick();
                 shown.Close();
-            }))
+            } })
                 Click("buttonShowExistingLabels");
 
             Assert.Equal(new[] { "P1", "P2", "P3", "P4" }, listed);
@@ -123,11 +121,11 @@ namespace torteZa.Tests
             Connect(etabs);
             LabelWallsP1toP4();
 
-            using (new Dialogs(other: shown =>
+            using (new Ui.DialogAnswerer("Yes") { Handle = shown =>
             {
-                Dialogs.Field<Button>(shown, "buttonDeletePierLabels").PerformClick();
+                Ui.Field<Button>(shown, "buttonDeletePierLabels").PerformClick();
                 shown.Close();
-            }))
+            } })
                 Click("buttonShowExistingLabels");
 
             Assert.Equal(new[] { "None", "None", "None", "None" }, Piers());
@@ -141,13 +139,13 @@ namespace torteZa.Tests
             LabelWallsP1toP4();
             object[] offered = null;
 
-            using (new Dialogs(other: merge =>
+            using (new Ui.DialogAnswerer("Yes") { Handle = merge =>
             {
-                var piers = Dialogs.Field<ComboBox>(merge, "comboBoxPierLabels");
+                var piers = Ui.Field<ComboBox>(merge, "comboBoxPierLabels");
                 offered = piers.Items.Cast<object>().ToArray();
                 piers.SelectedItem = "P3";
-                Dialogs.Field<Button>(merge, "buttonOK").PerformClick();
-            }))
+                Ui.Field<Button>(merge, "buttonOK").PerformClick();
+            } })
                 Click("buttonMergeLabels");
 
             Assert.Equal(new object[] { "None", "P1", "P2", "P3", "P4" }, offered);
@@ -161,7 +159,7 @@ namespace torteZa.Tests
             LabelWallsP1toP4();
             etabs.SapModel.AreaObj.SetSelected("W4", false);
 
-            using (var answers = new Dialogs())
+            using (var answers = new Ui.DialogAnswerer("Yes"))
             {
                 Click("buttonRefreshSelection");
                 Click("buttonRemoveLabels");
@@ -177,7 +175,7 @@ namespace torteZa.Tests
             Field<TextBox>("textBoxPrefix").Text = "P";
             Field<NumericUpDown>("numericUpDownCount").Value = 2;
 
-            using (var answers = new Dialogs("No"))
+            using (var answers = new Ui.DialogAnswerer("No"))
             {
                 Click("buttonGenerateLabels");
                 Click("buttonExportToETABS");
@@ -185,7 +183,7 @@ namespace torteZa.Tests
             }
             Assert.Equal(new[] { "None", "None", "None", "None" }, Piers());
 
-            using (new Dialogs("Yes"))
+            using (new Ui.DialogAnswerer("Yes"))
                 Click("buttonExportToETABS");
             Assert.Equal(new[] { "P1", "P2", "None", "None" }, Piers());
         }
@@ -197,56 +195,11 @@ namespace torteZa.Tests
 
             Assert.Equal("Status: Connection Failed", Field<Label>("labelETABSStatus").Text);
             Assert.False(Field<Button>("buttonExportToETABS").Enabled);
-            using (var answers = new Dialogs())
+            using (var answers = new Ui.DialogAnswerer("Yes"))
             {
                 Click("buttonGenerateFromSelection");
                 Assert.Equal(new[] { "Please connect to ETABS first." }, answers.Messages);
             }
         }
-    }
-
-    /// <summary>
-    /// Gets a test past the modal windows a form opens. From a timer, each message box's text is noted
-    /// and its button named by answer (else its only one) clicked; any other dialog is handed to other,
-    /// run from the dialog's own message loop so that the message boxes it opens are answered too.
-    /// </summary>
-    internal sealed class Dialogs : IDisposable
-    {
-        public readonly List<string> Messages = new List<string>();
-        private readonly HashSet<Form> seen = new HashSet<Form>();
-        private readonly Timer timer = new Timer { Interval = 50 };
-        private readonly string answer;
-        private readonly Action<Form> other;
-
-        public Dialogs(string answer = "Yes", Action<Form> other = null)
-        {
-            this.answer = answer;
-            this.other = other ?? (f => f.Close());
-            timer.Tick += (s, e) => Answer();
-            timer.Start();
-        }
-
-        public static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-
-        private void Answer()
-        {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-            {
-                if (!seen.Add(dialog)) continue;
-                // Mono's message box draws its text itself and keeps it in this field.
-                var text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
-                if (text == null)
-                {
-                    dialog.BeginInvoke(other, dialog);
-                    continue;
-                }
-                Messages.Add(text);
-                var buttons = dialog.Controls.OfType<Button>().ToList();
-                (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? buttons.First()).PerformClick();
-            }
-        }
-
-        public void Dispose() => timer.Dispose();
     }
 }

@@ -44,6 +44,11 @@ namespace torteZa.Tests
             public string FileName;
             /// <summary>Called with each dialog before it is answered.</summary>
             public Action<Form> Inspect;
+            /// <summary>
+            /// When set, answers each window that is neither a message box nor a file dialog, run from the
+            /// window's own message loop so that the message boxes it opens are answered too.
+            /// </summary>
+            public Action<Form> Handle;
             private readonly HashSet<Form> answered = new HashSet<Form>();
             private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             private readonly string button;
@@ -67,8 +72,14 @@ namespace torteZa.Tests
                     if (text != null)
                         Captions.Add(dialog.Text);
                     Inspect?.Invoke(dialog);
+                    var fileBoxes = All(dialog).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown).ToList();
+                    if (text == null && fileBoxes.Count == 0 && Handle != null)
+                    {
+                        dialog.BeginInvoke(Handle, dialog);
+                        continue;
+                    }
                     if (FileName != null)
-                        foreach (var box in All(dialog).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
+                        foreach (var box in fileBoxes)
                             box.Text = FileName;
                     var buttons = All(dialog).OfType<Button>().ToList();
                     var target = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == button) ?? dialog.AcceptButton ?? buttons.FirstOrDefault();
