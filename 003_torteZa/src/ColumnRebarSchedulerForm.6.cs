@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
+using corbeldesigner;
 
 namespace torteZa
 {

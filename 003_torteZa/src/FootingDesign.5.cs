@@ -160,8 +160,8 @@ namespace torteZa
                                 left.Item().PaddingTop(2).PaddingRight(8).Table(t =>
                                 {
                                     t.ColumnsDefinition(c => { c.RelativeColumn(1); c.RelativeColumn(1); });
-                                    AddLoadRow("Pu1", $"{Pu1_kN:F1} kN", ref t); AddLoadRow("Mux1", $"{Mux1_kNm:F2} kN-m", ref t); AddLoadRow("Muy1", $"{Muy1_kNm:F2} kN-m", ref t);
-                                    if (!IsIsolated) { AddLoadRow("Pu2", $"{Pu2_kN:F1} kN", ref t); AddLoadRow("Mux2", $"{Mux2_kNm:F2} kN-m", ref t); AddLoadRow("Muy2", $"{Muy2_kNm:F2} kN-m", ref t); }
+                                    AddParamRow("Pu1", $"{Pu1_kN:F1} kN", ref t); AddParamRow("Mux1", $"{Mux1_kNm:F2} kN-m", ref t); AddParamRow("Muy1", $"{Muy1_kNm:F2} kN-m", ref t);
+                                    if (!IsIsolated) { AddParamRow("Pu2", $"{Pu2_kN:F1} kN", ref t); AddParamRow("Mux2", $"{Mux2_kNm:F2} kN-m", ref t); AddParamRow("Muy2", $"{Muy2_kNm:F2} kN-m", ref t); }
                                 });
 
                                 left.Item().Height(6);
@@ -312,9 +312,9 @@ namespace torteZa
                                     // Isolated footings list a bar and spacing for each direction.
                                     // Combined footings list only the longitudinal bars. All three
                                     // strap rows use longBarDia, with only the spacing differing.
-                                    if (IsIsolated) { AddRebarRow("Long dir", $"Ø{longBarDia} @ {spacing_L:F0} mm", ref t); AddRebarRow("As,prov", $"{As_prov_L:F0} mm²/m", ref t); AddRebarRow("Short dir", $"Ø{shortBarDia} @ {spacing_B:F0} mm", ref t); AddRebarRow("As,prov", $"{As_prov_B:F0} mm²/m", ref t); }
-                                    else if (IsCombined) { AddRebarRow("Longitudinal", $"Ø{longBarDia} @ {combSpacing:F0} mm", ref t); AddRebarRow("As,prov", $"{combAs_prov:F0} mm²/m", ref t); }
-                                    else { AddRebarRow("Strap beam", $"Ø{longBarDia} @ {strapBeamSpacing:F0} mm", ref t); AddRebarRow("Pad 1", $"Ø{longBarDia} @ {strapPad1Spacing:F0} mm", ref t); AddRebarRow("Pad 2", $"Ø{longBarDia} @ {strapPad2Spacing:F0} mm", ref t); }
+                                    if (IsIsolated) { AddParamRow("Long dir", $"Ø{longBarDia} @ {spacing_L:F0} mm", ref t); AddParamRow("As,prov", $"{As_prov_L:F0} mm²/m", ref t); AddParamRow("Short dir", $"Ø{shortBarDia} @ {spacing_B:F0} mm", ref t); AddParamRow("As,prov", $"{As_prov_B:F0} mm²/m", ref t); }
+                                    else if (IsCombined) { AddParamRow("Longitudinal", $"Ø{longBarDia} @ {combSpacing:F0} mm", ref t); AddParamRow("As,prov", $"{combAs_prov:F0} mm²/m", ref t); }
+                                    else { AddParamRow("Strap beam", $"Ø{longBarDia} @ {strapBeamSpacing:F0} mm", ref t); AddParamRow("Pad 1", $"Ø{longBarDia} @ {strapPad1Spacing:F0} mm", ref t); AddParamRow("Pad 2", $"Ø{longBarDia} @ {strapPad2Spacing:F0} mm", ref t); }
                                 });
                             });
                             mainRow.RelativeItem(55).Column(right =>

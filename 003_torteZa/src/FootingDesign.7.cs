@@ -88,25 +88,6 @@ namespace torteZa
             });
         }
 
-        // Load and reinforcement rows: one "label: value" cell each, laid out like the parameter rows
-        private static void AddLoadRow(string label, string value, ref TableDescriptor t)
-        {
-            t.Cell().PaddingVertical(0.8f).Text(txt =>
-            {
-                txt.Span(label + ": ").FontSize(7.5f).FontColor(Colors.Grey.Darken2);
-                txt.Span(value).FontSize(7.5f).SemiBold();
-            });
-        }
-
-        private static void AddRebarRow(string label, string value, ref TableDescriptor t)
-        {
-            t.Cell().PaddingVertical(0.8f).Text(txt =>
-            {
-                txt.Span(label + ": ").FontSize(7.5f).FontColor(Colors.Grey.Darken2);
-                txt.Span(value).FontSize(7.5f).SemiBold();
-            });
-        }
-
         private enum FootingType
         {
             Isolated = 0,
