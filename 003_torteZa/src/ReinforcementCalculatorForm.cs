@@ -1829,7 +1829,7 @@ namespace torteZa
             this.unitWeightLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 55F));
             this.unitWeightLayout.Controls.Add(this.lblUnitWeightDiameter, 0, 0);
             this.unitWeightLayout.Controls.Add(this.txtUnitWeightDiameter, 1, 0);
-            this.unitWeightLayout.Controls.Add(this.lblUnitWeightResult, 0, 1);
+            this.unitWeightLayout.Controls.Add(this.lblUnitWeightResult, 0, 2);
             this.unitWeightLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this.unitWeightLayout.Location = new System.Drawing.Point(3, 25);
             this.unitWeightLayout.Name = "unitWeightLayout";
