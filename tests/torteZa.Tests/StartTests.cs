@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,11 +14,11 @@ namespace torteZa.Tests
     public class StartTests
     {
         [Fact]
-        public void Licence_check_refuses_when_the_database_cannot_be_reached()
+        public async Task Licence_check_refuses_when_the_database_cannot_be_reached()
         {
             var security = new SimpleDatabaseSecurityManager();
 
-            Assert.False(security.PerformSecurityCheckAsync().GetAwaiter().GetResult());
+            Assert.False(await security.PerformSecurityCheckAsync());
             Assert.False(security.IsRegistered);
             Assert.False(security.IsValidLicense);
             Assert.Equal("ACTIVE", security.ControlLicense);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -52,6 +53,10 @@ namespace torteZa.Tests
             private readonly HashSet<Form> answered = new HashSet<Form>();
             private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             private readonly string button;
+
+            // Mono's file dialog spins when the folder it starts in, the desktop, is missing, as it is on a
+            // fresh machine.
+            static DialogAnswerer() => Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
 
             public DialogAnswerer(string button = "OK", string fileName = null)
             {
