@@ -298,8 +298,11 @@ namespace torteZa.Tests
             Click(form, "btnConnectSource");
             Click(form, "btnConnectDestination");
             var boxes = new Ui.DialogAnswerer("Yes");
-            Click(form, "btnCopy");
-            Ui.PumpUntil(() => boxes.Captions.Contains("Success") || boxes.Captions.Contains("Error"));
+            using (Ui.UseFormsContext())
+            {
+                Click(form, "btnCopy");
+                Ui.PumpUntil(() => boxes.Captions.Contains("Success") || boxes.Captions.Contains("Error"));
+            }
             boxes.Dispose();
             Assert.DoesNotContain("Error", boxes.Captions);
             return boxes;

@@ -37,6 +37,7 @@ namespace torteZa.Tests
         [Fact]
         public void Scan_lists_files_over_the_threshold_largest_first()
         {
+            using var context = Ui.UseFormsContext();
             MakeFile("two.bin", 2 << 20);
             MakeFile("sub/three.bin", 3 << 20);
             MakeFile("sub/deep/one.bin", 1 << 20);
@@ -54,6 +55,7 @@ namespace torteZa.Tests
         [Fact]
         public void Duplicates_are_listed_by_name_and_size_and_a_checked_copy_is_deleted()
         {
+            using var context = Ui.UseFormsContext();
             string first = MakeFile("a/report.pdf", 5000);
             string second = MakeFile("b/REPORT.pdf", 5000);
             MakeFile("c/report.pdf", 4999);
@@ -84,6 +86,7 @@ namespace torteZa.Tests
         [Fact]
         public void Without_a_folder_or_a_checked_file_or_a_yes_nothing_happens()
         {
+            using var context = Ui.UseFormsContext();
             string file = MakeFile("big.bin", 1 << 20);
             using (var answers = new Ui.DialogAnswerer("No"))
             {

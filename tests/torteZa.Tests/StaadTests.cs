@@ -45,6 +45,7 @@ namespace torteZa.Tests
         [Fact]
         public void Extract_without_STAAD_shows_the_connection_message_and_leaves_the_grid_empty()
         {
+            using (Ui.UseFormsContext())
             using (var answers = new Ui.DialogAnswerer("Open", Anl))
             {
                 Ui.Field<Button>(form, "btnBrowseAnl").PerformClick();
@@ -103,6 +104,7 @@ namespace torteZa.Tests
         [Fact]
         public void Without_an_ANL_file_or_rows_Extract_and_Export_say_so()
         {
+            using (Ui.UseFormsContext())
             using (var answers = new Ui.DialogAnswerer())
             {
                 Ui.Field<Button>(form, "btnExtract").PerformClick();

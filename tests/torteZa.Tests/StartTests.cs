@@ -13,6 +13,7 @@ namespace torteZa.Tests
     /// </summary>
     public class StartTests
     {
+
         [Fact]
         public async Task Licence_check_refuses_when_the_database_cannot_be_reached()
         {
@@ -39,6 +40,7 @@ namespace torteZa.Tests
         [Fact]
         public void Registration_refuses_an_empty_email_and_reports_the_database_refusal()
         {
+            using (Ui.UseFormsContext())
             using (var form = new DeviceRegistrationForm())
             {
                 form.SetPCId("1234-5678");

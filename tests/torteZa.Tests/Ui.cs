@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -16,16 +17,57 @@ namespace torteZa.Tests
         public static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
+        /// <summary>
+        /// While alive, sends the forms' await continuations to a queue that PumpUntil runs on the test's
+        /// thread. Under xunit's context they would run on another thread (and xunit would wait for every
+        /// async handler to end), and Mono's forms context sends them to the thread that first made one.
+        /// Made inside the test method; disposing it puts xunit's context back and drops what is left.
+        /// </summary>
+        public static IDisposable UseFormsContext()
+        {
+            // Otherwise every control created (a message box, say) puts Mono's context back.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            return active = new PumpedContext(SynchronizationContext.Current);
+        }
+
+        private static PumpedContext active;
+
+        private sealed class PumpedContext : SynchronizationContext, IDisposable
+        {
+            private readonly SynchronizationContext previous;
+            private readonly ConcurrentQueue<Action> work = new ConcurrentQueue<Action>();
+
+            public PumpedContext(SynchronizationContext previous)
+            {
+                this.previous = previous;
+                SetSynchronizationContext(this);
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => work.Enqueue(() => d(state));
+
+            public void RunPending()
+            {
+                while (work.TryDequeue(out var next)) next();
+            }
+
+            public void Dispose()
+            {
+                SetSynchronizationContext(previous);
+                active = null;
+            }
+        }
+
         /// <summary>Every control inside c, at any depth.</summary>
         public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
-        /// <summary>Runs the message loop (awaits, timers, Invoke) until done() holds, for at most 20 s.</summary>
+        /// <summary>Runs the message loop (timers, Invoke) and the awaits' continuations until done() holds, for at most 20 s.</summary>
         public static void PumpUntil(Func<bool> done)
         {
             var clock = Stopwatch.StartNew();
             while (!done() && clock.Elapsed < TimeSpan.FromSeconds(20))
             {
                 Application.DoEvents();
+                active?.RunPending();
                 Thread.Sleep(10);
             }
             Assert.True(done(), "timed out");
