@@ -1,3 +1,4 @@
+using concretebeamdesigner;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -107,6 +108,8 @@ namespace torteZa.Tests
             Click(f, "btnCalculate");
             Assert.Equal("Calculated - DESIGN ACCEPTABLE | φMn = 289.91 kN-m | As,req = 1333 mm²", Status(f));
             Assert.Equal("Ø10 mm @ 270 mm c/c (Av = 157 mm², 2 legs, Vs = 128.97 kN)", Text(f, "lblShearReinforcement"));
+            // Tension-controlled limit, εt = 0.005: c = 0.003 / (0.003 + 0.005) · d = 0.375 d, ρmax = 0.85 · 25 · 0.85 · 0.375 / 420.
+            Assert.Equal(0.016127, Ui.Field<BeamDesign>(f, "beamDesign").RhoMax, 6);
 
             string path = Path.Combine(Path.GetTempPath(), "torteZa_beam_report.pdf");
             File.Delete(path);

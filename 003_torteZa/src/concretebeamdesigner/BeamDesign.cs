@@ -241,7 +241,7 @@ namespace concretebeamdesigner
             double epsilonTMin = 0.005;
 
             // For tension-controlled sections
-            double c = D * epsilonTMin / (epsilonTMin + 0.003);
+            double c = D * 0.003 / (0.003 + epsilonTMin);
 
             // Calculate maximum steel ratio for tension-controlled section
             // This formula assumes a rectangular stress block
