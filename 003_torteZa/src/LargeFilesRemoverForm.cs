@@ -54,6 +54,7 @@ namespace torteZa
                     txtFolderPath.Text = folderBrowser.SelectedPath;
                     listViewFiles.Items.Clear();
                     largeFiles.Clear();
+                    duplicateGroups.Clear();
                     UpdateFileCount();
                     lblStatus.Text = "Folder selected. Click 'Scan Files' to find large files.";
                 }
@@ -78,6 +79,7 @@ namespace torteZa
             progressBar.Visible = true;
             listViewFiles.Items.Clear();
             largeFiles.Clear();
+            duplicateGroups.Clear();
             lblStatus.Text = "Scanning for large files...";
 
             Application.DoEvents(); // Update UI

@@ -53,11 +53,12 @@ namespace torteZa.Tests
         }
 
         [Fact]
-        public void Duplicates_are_listed_by_name_and_size_and_a_checked_copy_is_deleted()
+        public void Duplicates_are_listed_by_name_and_size_a_checked_copy_is_deleted_and_a_new_scan_drops_them()
         {
             using var context = Ui.UseFormsContext();
             string first = MakeFile("a/report.pdf", 5000);
             string second = MakeFile("b/REPORT.pdf", 5000);
+            string third = MakeFile("d/report.pdf", 5000);
             MakeFile("c/report.pdf", 4999);
             MakeFile("notes.txt", 5000);
             Ui.Field<TextBox>(form, "txtFolderPath").Text = root;
@@ -65,9 +66,9 @@ namespace torteZa.Tests
             Ui.Field<Button>(form, "btnFindDuplicates").PerformClick();
             Ui.PumpUntil(() => Status.StartsWith("Found"));
 
-            Assert.Equal("Found 1 duplicate group(s) with 2 total file(s).", Status);
-            Assert.Equal(new[] { first, second }, List.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(p => p));
-            Assert.All(List.Items.Cast<ListViewItem>(), i => Assert.Equal("(2 copies)", i.SubItems[3].Text));
+            Assert.Equal("Found 1 duplicate group(s) with 3 total file(s).", Status);
+            Assert.Equal(new[] { first, second, third }, List.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(p => p));
+            Assert.All(List.Items.Cast<ListViewItem>(), i => Assert.Equal("(3 copies)", i.SubItems[3].Text));
 
             var copy = List.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == second);
             copy.Checked = true;
@@ -80,7 +81,21 @@ namespace torteZa.Tests
 
             Assert.False(File.Exists(second));
             Assert.True(File.Exists(first));
-            Assert.Empty(List.Items); // the remaining copy no longer has a twin
+            Assert.All(List.Items.Cast<ListViewItem>(), i => Assert.Equal("(2 copies)", i.SubItems[3].Text));
+
+            // A size scan after that starts without the duplicate groups, so a delete leaves the rest listed.
+            MakeFile("big1.bin", 3 << 20);
+            MakeFile("big2.bin", 2 << 20);
+            MakeFile("big3.bin", 1 << 20);
+            Ui.Field<NumericUpDown>(form, "numSizeThreshold").Value = 1;
+            Ui.Field<Button>(form, "btnScan").PerformClick();
+            Ui.PumpUntil(() => Status.StartsWith("Scan complete"));
+            Assert.Equal(3, List.Columns.Count);
+            List.Items[0].Checked = true;
+            using (new Ui.DialogAnswerer("Yes"))
+                Ui.Field<Button>(form, "btnDeleteSelected").PerformClick();
+            Assert.Equal("Deleted 1 file(s).", Status);
+            Assert.Equal(new[] { "big2.bin", "big3.bin" }, List.Items.Cast<ListViewItem>().Select(i => i.Text));
         }
 
         [Fact]
