@@ -47,7 +47,13 @@ namespace torteZa
                 foreach (var tool in group)
                 {
                     var button = new SimpleButton { Text = tool.Title, Width = 220, Height = 40, Margin = new Padding(6) };
-                    button.Click += (s, e) => tool.Create().Show();
+                    button.Click += (s, e) =>
+                    {
+                        var form = tool.Create();
+                        // The ETABS copy forms have no border of their own; as windows they need one to be moved and closed.
+                        if (form.FormBorderStyle == FormBorderStyle.None) form.FormBorderStyle = FormBorderStyle.Sizable;
+                        form.Show();
+                    };
                     buttons.Controls.Add(button);
                 }
                 page.Controls.Add(buttons);

@@ -38,6 +38,7 @@ namespace torteZa.Tests
                 dashboard.Show();
                 var tabs = Ui.Field<TabControl>(dashboard, "tabTools");
                 var opened = new List<string>();
+                var borders = new Dictionary<string, FormBorderStyle>();
                 foreach (TabPage page in tabs.TabPages)
                 {
                     tabs.SelectedTab = page;
@@ -47,6 +48,7 @@ namespace torteZa.Tests
                         ((IButtonControl)button).PerformClick();
                         var tool = Application.OpenForms.Cast<Form>().Except(before).Single();
                         opened.Add(tool.GetType().Name);
+                        borders[tool.GetType().Name] = tool.FormBorderStyle;
                         tool.Close();
                     }
                 }
@@ -59,6 +61,9 @@ namespace torteZa.Tests
                     "LoadCombinationsEnvelopeForm", "MaterialPropertiesForm", "PierAndSpandrelLabelForm",
                     "STAADWallRebarSchedulerForm", "STAADNodeLabelExtractorForm", "Form1", "LargeFilesRemoverForm"
                 }, opened);
+                // The ETABS copy forms have no border of their own; the dashboard opens them in a sizable window.
+                Assert.All(new[] { "LoadPatternsForm", "LoadCasesForm", "LoadCombinationsForm", "MaterialPropertiesForm" },
+                    name => Assert.Equal(FormBorderStyle.Sizable, borders[name]));
 
                 string about = null;
                 user.Inspect = dialog => about = Ui.All(dialog).OfType<TextBox>().Single().Text;
