@@ -580,13 +580,13 @@ namespace torteZa
             this.lblCol1X.Text = "Column 1 x1 (mm):";
 
             this.cboColPosition.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboColPosition.Location = new System.Drawing.Point(160, 50);
+            this.cboColPosition.Location = new System.Drawing.Point(160, 78);
             this.cboColPosition.Name = "cboColPosition";
             this.cboColPosition.Size = new System.Drawing.Size(170, 23);
             this.cboColPosition.TabIndex = 5;
 
             this.lblColPosition.AutoSize = true;
-            this.lblColPosition.Location = new System.Drawing.Point(15, 53);
+            this.lblColPosition.Location = new System.Drawing.Point(15, 81);
             this.lblColPosition.Name = "lblColPosition";
             this.lblColPosition.Size = new System.Drawing.Size(107, 15);
             this.lblColPosition.TabIndex = 4;

@@ -52,6 +52,19 @@ namespace torteZa.Tests
         }
 
         [Fact]
+        public void Isolated_footing_takes_bc1_from_its_own_box_beside_the_column_position()
+        {
+            using var f = new FootingDesign();
+            f.Show();
+            var bc1 = Get<TextBox>(f, "txtBc1");
+            Assert.False(bc1.Bounds.IntersectsWith(Get<ComboBox>(f, "cboColPosition").Bounds));
+            double bo = Get<double>(f, "bo_mm");
+            // Interior column: bo = 2(hc1 + d) + 2(bc1 + d) grows by twice the 50 mm added.
+            Type(f, "txtBc1", "450");
+            Assert.Equal(bo + 100, Get<double>(f, "bo_mm"), 6);
+        }
+
+        [Fact]
         public void Combined_footing_pressure_varies_from_the_resultant()
         {
             using var f = Combined();
