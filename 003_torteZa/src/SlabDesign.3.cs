@@ -561,35 +561,25 @@ namespace torteZa
         /// The report images are drawn by the panel routines at a scale set for a panel about
         /// 340 px wide; a 1000 px image gives sf = 2.94.
         /// </summary>
-        private byte[] RenderCrossSectionHighRes(int width, int height)
-        {
-            using var bmp = new Bitmap(width, height);
-            using var g = Graphics.FromImage(bmp);
-            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-            g.Clear(System.Drawing.Color.White);
-            if (calculationValid) DrawCrossSection(g, width, height, width / 340f);
-            using (var ms = new MemoryStream())
-            {
-                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                return ms.ToArray();
-            }
-        }
+        private byte[] RenderCrossSectionHighRes(int width, int height) => RenderHighRes(width, height, DrawCrossSection);
 
-        private byte[] RenderDiagramHighRes(int width, int height)
+        // The same choice as the panel: moment diagram for one-way, panel layout for two-way.
+        private byte[] RenderDiagramHighRes(int width, int height) =>
+            RenderHighRes(width, height, isOneWay ? DrawOneWayMomentDiagram : (Action<Graphics, int, int, float>)DrawTwoWayPanelLayout);
+
+        private byte[] RenderHighRes(int width, int height, Action<Graphics, int, int, float> draw)
         {
             using var bmp = new Bitmap(width, height);
-            using var g = Graphics.FromImage(bmp);
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-            g.Clear(System.Drawing.Color.White);
-            // The same choice as the panel: moment diagram for one-way, panel layout for two-way.
-            if (calculationValid && isOneWay) DrawOneWayMomentDiagram(g, width, height, width / 340f);
-            else if (calculationValid) DrawTwoWayPanelLayout(g, width, height, width / 340f);
-            using (var ms = new MemoryStream())
+            using (var g = Graphics.FromImage(bmp))
             {
-                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                return ms.ToArray();
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                g.Clear(System.Drawing.Color.White);
+                if (calculationValid) draw(g, width, height, width / 340f);
             }
+            using var ms = new MemoryStream();
+            bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            return ms.ToArray();
         }
     }
 }
