@@ -284,10 +284,11 @@ namespace ConciseSectionToDwg
                 {
                     foreach (PointF node in poly.Nodes)
                     {
-                        // The bounds use the unrotated node coordinates plus the instance offset,
+                        // The bounds use the rotated node coordinates plus the instance offset,
                         // so they are in the same world frame that TransformPoints maps from.
-                        float wx = node.X + (float)inst.X;
-                        float wy = node.Y + (float)inst.Y;
+                        double rotRad = inst.Rotation * Math.PI / 180.0;
+                        float wx = (float)(node.X * Math.Cos(rotRad) - node.Y * Math.Sin(rotRad) + inst.X);
+                        float wy = (float)(node.X * Math.Sin(rotRad) + node.Y * Math.Cos(rotRad) + inst.Y);
                         if (wx < minX) minX = wx;
                         if (wy < minY) minY = wy;
                         if (wx > maxXVal) maxXVal = wx;
