@@ -161,13 +161,13 @@ namespace corbeldesigner
 
                                             void r(string n, string v)
                                             {
-                                                // The Height(5f) here is a minimum, so the text can
+                                                // The MinHeight(5f) here is a minimum, so the text can
                                                 // still grow the row. The small value keeps the
                                                 // parameter rows as compact as the text allows.
-                                                t.Cell().Padding(0.5f).Height(5f).Element(e =>
+                                                t.Cell().Padding(0.5f).MinHeight(5f).Element(e =>
                                                     e.BorderRight(0.3f).BorderColor(Colors.Grey.Lighten3)
                                                      .Padding(2f).AlignLeft().Text(n).FontSize(7.5f));
-                                                t.Cell().Padding(0.5f).Height(5f).Element(e =>
+                                                t.Cell().Padding(0.5f).MinHeight(5f).Element(e =>
                                                     e.BorderRight(0.3f).BorderColor(Colors.Grey.Lighten3)
                                                      .Padding(2f).AlignRight().Text(v).FontSize(7.5f));
                                             }

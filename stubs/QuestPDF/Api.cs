@@ -340,8 +340,11 @@ namespace QuestPDF.Fluent
 
         public static IContainer Background(this IContainer c, string color) => Put(c, new BackgroundElement { Color = color });
 
-        /// <summary>The height of the slot; content taller than it makes it grow.</summary>
+        /// <summary>The height of the slot; content taller than it does not fit.</summary>
         public static IContainer Height(this IContainer c, float value, Unit unit = Unit.Point) => Put(c, new HeightElement { Height = value.ToPoints(unit) });
+
+        /// <summary>The least height of the slot; content taller than it makes it grow.</summary>
+        public static IContainer MinHeight(this IContainer c, float value, Unit unit = Unit.Point) => Put(c, new HeightElement { Height = value.ToPoints(unit), Grows = true });
 
         public static IContainer AlignLeft(this IContainer c) => Put(c, new AlignElement { Horizontal = 0 });
         public static IContainer AlignCenter(this IContainer c) => Put(c, new AlignElement { Horizontal = 0.5f });

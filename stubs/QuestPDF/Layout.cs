@@ -132,17 +132,18 @@ namespace QuestPDF.Elements
         }
     }
 
-    /// <summary>A box of the given height; content taller than it makes it taller.</summary>
+    /// <summary>A box of the given height; with Grows set, content taller than it makes it taller, else such content does not fit.</summary>
     internal sealed class HeightElement : ContainerElement
     {
         public float Height;
+        public bool Grows;
 
         public override Plan Measure(LayoutContext ctx, float width, float height)
         {
             if (Height > height + LayoutContext.Epsilon)
                 return Plan.Wrap;
             var p = Child.Measure(ctx, width, Height);
-            if (p.Kind != PlanKind.Full)
+            if (p.Kind != PlanKind.Full && Grows)
                 p = Child.Measure(ctx, width, height);
             return p.Kind == PlanKind.Full ? Plan.Full(p.Width, Math.Max(Height, p.Height)) : Plan.Wrap;
         }
