@@ -294,11 +294,11 @@ namespace torteZa
             bool ok = true;
             // The non-short-circuit &= runs every TryParse even after a failure, so every field is
             // assigned on each read and ok ends up false if any check fails.
-            ok &= double.TryParse(txtWidth.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out b_mm) && b_mm > 0;
-            ok &= double.TryParse(txtHeight.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out h_mm) && h_mm > 0;
-            ok &= double.TryParse(txtCover.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out cover_mm) && cover_mm >= 0;
-            ok &= double.TryParse(txtFc.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out fc_MPa) && fc_MPa > 0;
-            ok &= double.TryParse(txtFy.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out fy_MPa) && fy_MPa > 0;
+            ok &= double.TryParse(txtWidth.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out b_mm) && b_mm > 0;
+            ok &= double.TryParse(txtHeight.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out h_mm) && h_mm > 0;
+            ok &= double.TryParse(txtCover.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out cover_mm) && cover_mm >= 0;
+            ok &= double.TryParse(txtFc.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out fc_MPa) && fc_MPa > 0;
+            ok &= double.TryParse(txtFy.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out fy_MPa) && fy_MPa > 0;
             ok &= int.TryParse(txtBarsWidth.Text, out barsAlongWidth) && barsAlongWidth >= 2;
             ok &= int.TryParse(txtBarsHeight.Text, out barsAlongHeight) && barsAlongHeight >= 2;
             // Corner bars are counted once. For example, 3 along the width and 4 along the height
@@ -306,15 +306,15 @@ namespace torteZa
             numBars = 2 * (barsAlongWidth + barsAlongHeight - 2);
             ok &= int.TryParse(txtTieLegsX.Text, out tieLegsX) && tieLegsX >= 2;
             ok &= int.TryParse(txtTieLegsY.Text, out tieLegsY) && tieLegsY >= 2;
-            ok &= double.TryParse(txtTieSpacing.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out tieSpacing_mm) && tieSpacing_mm > 0;
+            ok &= double.TryParse(txtTieSpacing.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out tieSpacing_mm) && tieSpacing_mm > 0;
             // No sign check is applied here, so a negative Pu (tension) is accepted.
-            ok &= double.TryParse(txtPu.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out Pu_kN);
-            ok &= double.TryParse(txtMu.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out Mu_kNm) && Mu_kNm >= 0;
-            ok &= double.TryParse(txtMuy.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out Muy_kNm) && Muy_kNm >= 0;
-            ok &= double.TryParse(txtVux.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out VuX_kN) && VuX_kN >= 0;
-            ok &= double.TryParse(txtVuy.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out VuY_kN) && VuY_kN >= 0;
-            ok &= double.TryParse(txtLu.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out Lu_mm) && Lu_mm > 0;
-            ok &= double.TryParse(txtK.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out kFactor) && kFactor > 0;
+            ok &= double.TryParse(txtPu.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out Pu_kN);
+            ok &= double.TryParse(txtMu.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out Mu_kNm) && Mu_kNm >= 0;
+            ok &= double.TryParse(txtMuy.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out Muy_kNm) && Muy_kNm >= 0;
+            ok &= double.TryParse(txtVux.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out VuX_kN) && VuX_kN >= 0;
+            ok &= double.TryParse(txtVuy.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out VuY_kN) && VuY_kN >= 0;
+            ok &= double.TryParse(txtLu.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out Lu_mm) && Lu_mm > 0;
+            ok &= double.TryParse(txtK.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out kFactor) && kFactor > 0;
 
             // The items are boxed ints added in InitComboBoxes, so the direct cast succeeds.
             if (cboMainBarSize.SelectedItem != null) mainBarDia = (int)cboMainBarSize.SelectedItem; else ok = false;
