@@ -357,9 +357,9 @@ namespace torteZa
                         int tableVersion = 0;
                         int numberRecords = 0;
                         
-                        // This is the first argument layout: table version as an int, then fields
-                        // included, record count and data. Only an exception moves on to the
-                        // second layout. A nonzero return just moves on to the next table.
+                        // The table version comes back as an int, then the fields included, the
+                        // record count and the data. Only an exception leads to the retry below.
+                        // A nonzero return just moves on to the next table.
                         int result = mySapModel.DatabaseTables.GetTableForDisplayArray(
                             key,                      // TableKey
                             ref fieldKeys,            // ref FieldKeyList
@@ -379,26 +379,26 @@ namespace torteZa
                     }
                     catch
                     {
-                        // Retry with the alternate argument layout
+                        // Retry the call once
                         try
                         {
                             int numberRecords = 0;
-                            int fieldCount = 0;
+                            int tableVersion = 0;
+                            string[] fieldKeyList = null;
                             string[] fieldKeys = null;
                             string[] tableData = null;
-                            string[] tableVersion = null;
                             
-                            // This is the second argument layout: record count, then flat data,
-                            // field count and a string array in the last slot. A failure here
-                            // skips only this table, and the scan continues.
+                            // The call is made once more, with the included field keys read into
+                            // fieldKeys. A failure here skips only this table, and the scan
+                            // continues.
                             int result = mySapModel.DatabaseTables.GetTableForDisplayArray(
                                 key,
-                                ref fieldKeys,
+                                ref fieldKeyList,
                                 "",
+                                ref tableVersion,
+                                ref fieldKeys,
                                 ref numberRecords,
-                                ref tableData,
-                                ref fieldCount,
-                                ref tableVersion
+                                ref tableData
                             );
                             
                             if (result == 0 && fieldKeys != null && fieldKeys.Length > 0 && numberRecords > 0)
@@ -432,20 +432,21 @@ namespace torteZa
         /// </summary>
         private (int fieldCount, string[] fieldKeys, int numRecords, string[] flatData) ReadEtabsDisplayTable(string tableKey)
         {
-            int fieldCount = 0, numRecords = 0;
+            int fieldCount = 0, numRecords = 0, tableVersion = 0;
             string[] fieldKeys = null, fieldNames = null, flatData = null;
 
-            // The last argument receives the table version and is discarded. Only keys, record
+            // The table version is received and discarded. Only keys, record
             // count, flat data and field count are used.
             int ret = mySapModel.DatabaseTables.GetTableForDisplayArray(
                 tableKey,            // TableKey
-                ref fieldKeys,       // FieldKeyList (returns)
+                ref fieldNames,      // FieldKeyList (null requests all fields)
                 "",                  // GroupName
+                ref tableVersion,    // TableVersion (returns) unused
+                ref fieldKeys,       // FieldsKeysIncluded (returns)
                 ref numRecords,      // NumberRecords (returns)
-                ref flatData,        // TableData (returns)  <-- flat string[]
-                ref fieldCount,      // FieldCount (returns)
-                ref fieldNames       // TableVersion (returns) unused
+                ref flatData         // TableData (returns)  <-- flat string[]
             );
+            fieldCount = fieldKeys?.Length ?? 0;
 
             // Debug: Check what we got back
             System.Diagnostics.Debug.WriteLine($"GetTableForDisplayArray result: ret={ret}, fieldCount={fieldCount}, numberRecords={numRecords}");
@@ -523,18 +524,20 @@ namespace torteZa
             int numberRecordsFallback = 0;
             string[] fieldKeysFallback = null;
             string[] dataFallback = null;
+            string[] fieldKeyListFallback = null;
+            int tableVersionFallback = 0;
             
             try
             {
                 LogMessage("Trying standard API overload (8 parameters)...", false);
                 int result = mySapModel.DatabaseTables.GetTableForDisplayArray(
                     tableKey,
-                    ref fieldKeysFallback,
+                    ref fieldKeyListFallback,
                     "",
+                    ref tableVersionFallback,
+                    ref fieldKeysFallback,
                     ref numberRecordsFallback,
-                    ref dataFallback,
-                    ref fieldCount,
-                    ref units
+                    ref dataFallback
                 );
 
                 LogMessage($"Standard API result: ret={result}, fieldKeys={(fieldKeysFallback == null ? "null" : fieldKeysFallback.Length.ToString())}, nRec={numberRecordsFallback}, fieldCount={fieldCount}, units={(units == null ? "null" : units.Length.ToString())}", false);
@@ -546,7 +549,7 @@ namespace torteZa
                     {
                         LogMessage($"Units available: {units.Length} unit definitions", false);
                     }
-                    // In this layout fieldCount is the stride. If it comes back as 0 or less,
+                    // Here fieldCount stays 0, so
                     // BuildDataTable falls back to the number of field keys.
                     return BuildDataTable(fieldKeysFallback, dataFallback, fieldCount);
                 }
