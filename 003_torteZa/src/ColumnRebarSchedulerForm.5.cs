@@ -103,11 +103,13 @@ namespace torteZa
                 {
                     try
                     {
-                        // Clear existing content
+                        // A drawing that already has content is left untouched; the schedule goes into a new document
                         modelSpace = acadDoc.ModelSpace;
                         if (modelSpace.Count > 0)
                         {
-                            LogMessage("Clearing existing content...");
+                            LogMessage("Creating new document...");
+                            acadDoc = acadApp.Documents.Add();
+                            modelSpace = acadDoc.ModelSpace;
                             // Deletes from the last index down to 0 so removing an item never
                             // shifts the indices of items still to visit; items that refuse
                             // deletion are left in place.
