@@ -78,26 +78,26 @@ namespace torteZa
                     
                     // Top line
                     modelSpace.AddLine(
-                        new double[] { startX, startY },
-                        new double[] { startX + tableWidth, startY }
+                        new double[] { startX, startY, 0 },
+                        new double[] { startX + tableWidth, startY, 0 }
                     );
                     
                     // Right line
                     modelSpace.AddLine(
-                        new double[] { startX + tableWidth, startY },
-                        new double[] { startX + tableWidth, startY - tableHeight }
+                        new double[] { startX + tableWidth, startY, 0 },
+                        new double[] { startX + tableWidth, startY - tableHeight, 0 }
                     );
                     
                     // Bottom line
                     modelSpace.AddLine(
-                        new double[] { startX + tableWidth, startY - tableHeight },
-                        new double[] { startX, startY - tableHeight }
+                        new double[] { startX + tableWidth, startY - tableHeight, 0 },
+                        new double[] { startX, startY - tableHeight, 0 }
                     );
                     
                     // Left line
                     modelSpace.AddLine(
-                        new double[] { startX, startY - tableHeight },
-                        new double[] { startX, startY }
+                        new double[] { startX, startY - tableHeight, 0 },
+                        new double[] { startX, startY, 0 }
                     );
                     
                     LogMessage("Table border drawn successfully");
@@ -119,8 +119,8 @@ namespace torteZa
                     {
                         double x = startX + (col * colWidth);
                         modelSpace.AddLine(
-                            new double[] { x, startY },
-                            new double[] { x, startY - tableHeight }
+                            new double[] { x, startY, 0 },
+                            new double[] { x, startY - tableHeight, 0 }
                         );
                     }
                     LogMessage("Column separators drawn successfully");
@@ -141,8 +141,8 @@ namespace torteZa
                     {
                         double y = startY - (row * rowHeight);
                         modelSpace.AddLine(
-                            new double[] { startX, y },
-                            new double[] { startX + tableWidth, y }
+                            new double[] { startX, y, 0 },
+                            new double[] { startX + tableWidth, y, 0 }
                         );
                     }
                     LogMessage("Row separators drawn successfully");
