@@ -113,7 +113,6 @@ namespace torteZa
                     writer.WriteLine("6.0");
                     writer.WriteLine("1");
                     writer.WriteLine($"Generated: {DateTime.Now:yyyy-MM-dd HH:mm:ss}");
-                    writer.WriteLine("0");
 
                     // Table parameters
                     double startX = 50.0;
@@ -150,14 +149,13 @@ namespace torteZa
                         writer.WriteLine("8");
                         writer.WriteLine("TITLE");
                         writer.WriteLine("10");
-                        writer.WriteLine($"{currentX + colWidth / 2:F1}");
+                        writer.WriteLine((currentX + colWidth / 2).ToString("F1", CultureInfo.InvariantCulture));
                         writer.WriteLine("20");
-                        writer.WriteLine($"{currentY + rowHeight / 2:F1}");
+                        writer.WriteLine((currentY + rowHeight / 2).ToString("F1", CultureInfo.InvariantCulture));
                         writer.WriteLine("40");
                         writer.WriteLine("3.0");
                         writer.WriteLine("1");
                         writer.WriteLine(headerText);
-                        writer.WriteLine("0");
 
                         currentX += colWidth;
                     }
@@ -167,7 +165,6 @@ namespace torteZa
                     for (int row = 0; row < scheduleData.Rows.Count; row++)
                     {
                         currentX = startX;
-                        currentY += rowHeight;
 
                         // Row separator
                         DrawLine(writer, startX, currentY, startX + totalCols * colWidth, currentY, "BORDER");
@@ -199,17 +196,17 @@ namespace torteZa
                             writer.WriteLine("8");
                             writer.WriteLine(textLayer);
                             writer.WriteLine("10");
-                            writer.WriteLine($"{currentX + 1.0:F1}");
+                            writer.WriteLine((currentX + 1.0).ToString("F1", CultureInfo.InvariantCulture));
                             writer.WriteLine("20");
-                            writer.WriteLine($"{currentY + rowHeight / 2:F1}");
+                            writer.WriteLine((currentY + rowHeight / 2).ToString("F1", CultureInfo.InvariantCulture));
                             writer.WriteLine("40");
                             writer.WriteLine("2.5"); // Smaller font size for data
                             writer.WriteLine("1");
                             writer.WriteLine(cellText);
-                            writer.WriteLine("0");
 
                             currentX += colWidth;
                         }
+                        currentY += rowHeight;
                     }
 
                     // Add notes section
@@ -221,12 +218,11 @@ namespace torteZa
                     writer.WriteLine("10");
                     writer.WriteLine("50.0");
                     writer.WriteLine("20");
-                    writer.WriteLine($"{currentY:F1}");
+                    writer.WriteLine(currentY.ToString("F1", CultureInfo.InvariantCulture));
                     writer.WriteLine("40");
                     writer.WriteLine("4.0");
                     writer.WriteLine("1");
                     writer.WriteLine("NOTES:");
-                    writer.WriteLine("0");
 
                     currentY += 6.0;
                     writer.WriteLine("0");
@@ -236,12 +232,11 @@ namespace torteZa
                     writer.WriteLine("10");
                     writer.WriteLine("50.0");
                     writer.WriteLine("20");
-                    writer.WriteLine($"{currentY:F1}");
+                    writer.WriteLine(currentY.ToString("F1", CultureInfo.InvariantCulture));
                     writer.WriteLine("40");
                     writer.WriteLine("3.0");
                     writer.WriteLine("1");
                     writer.WriteLine("✓ OK = Settings work perfectly");
-                    writer.WriteLine("0");
 
                     currentY += 4.0;
                     writer.WriteLine("0");
@@ -251,12 +246,11 @@ namespace torteZa
                     writer.WriteLine("10");
                     writer.WriteLine("50.0");
                     writer.WriteLine("20");
-                    writer.WriteLine($"{currentY:F1}");
+                    writer.WriteLine(currentY.ToString("F1", CultureInfo.InvariantCulture));
                     writer.WriteLine("40");
                     writer.WriteLine("3.0");
                     writer.WriteLine("1");
                     writer.WriteLine("⚠ = Settings modified or area only");
-                    writer.WriteLine("0");
 
                     writer.WriteLine("0");
                     writer.WriteLine("ENDSEC");
@@ -280,15 +274,14 @@ namespace torteZa
             writer.WriteLine("8");
             writer.WriteLine(layer);
             writer.WriteLine("10");
-            writer.WriteLine($"{x1:F1}");
+            writer.WriteLine(x1.ToString("F1", CultureInfo.InvariantCulture));
             writer.WriteLine("20");
-            writer.WriteLine($"{y1:F1}");
+            writer.WriteLine(y1.ToString("F1", CultureInfo.InvariantCulture));
             // For a LINE, 10/20 hold the start point and 11/21 the end point.
             writer.WriteLine("11");
-            writer.WriteLine($"{x2:F1}");
+            writer.WriteLine(x2.ToString("F1", CultureInfo.InvariantCulture));
             writer.WriteLine("21");
-            writer.WriteLine($"{y2:F1}");
-            writer.WriteLine("0");
+            writer.WriteLine(y2.ToString("F1", CultureInfo.InvariantCulture));
         }
 
         private void DrawRectangle(StreamWriter writer, double x, double y, double width, double height, string layer)
