@@ -621,6 +621,9 @@ namespace torteZa
                     }
                     Marshal.ReleaseComObject(myETABSObject);
                     myETABSObject = null;
+                    // The dropdown entries may hold the wrapper released above, so the list is
+                    // rebuilt with fresh instances.
+                    RefreshETABSInstances();
                 }
 
                 isConnected = false;
@@ -799,13 +802,15 @@ namespace torteZa
                     if (!string.IsNullOrWhiteSpace(units))
                     {
                         // Rebar areas: m²/m to mm²/m (multiply by 1,000,000)
-                        if (columnName.IndexOf("VMajRebar", StringComparison.OrdinalIgnoreCase) >= 0 ||
+                        if ((columnName.IndexOf("VMajRebar", StringComparison.OrdinalIgnoreCase) >= 0 ||
                             columnName.IndexOf("VMinRebar", StringComparison.OrdinalIgnoreCase) >= 0 ||
-                            columnName.IndexOf("VRebar", StringComparison.OrdinalIgnoreCase) >= 0)
+                            columnName.IndexOf("VRebar", StringComparison.OrdinalIgnoreCase) >= 0) &&
+                            units.IndexOf("mm", StringComparison.OrdinalIgnoreCase) < 0)
                         {
                             // The rebar name test comes before the unit tests, so these columns
-                            // are scaled by 1,000,000 whatever unit string they carry. Columns
-                            // with a blank unit string are never touched in this branch.
+                            // are scaled by 1,000,000 unless their unit string is already
+                            // millimetre-based. Columns with a blank unit string are never touched
+                            // in this branch.
                             LogMessage($"  Converting {columnName}: {units} → mm²/m (×1,000,000)", false);
                             ConvertColumnUnits(dataTable, i, 1000000.0);
                             unitArray[i] = "mm²/m"; // Update unit display
