@@ -324,36 +324,39 @@ namespace torteZa
             UpdateStatusBar("Reset - Default values restored");
         }
 
+        private double ParseDouble(TextBox tb) =>
+            TryParseDouble(tb, out double v) ? v : double.Parse(tb.Text);
+
         /// <summary>
-        /// Uses Parse with the current culture, so empty or non-numeric text throws here. Both
+        /// Reads decimals the same way as the clamp check; empty or non-numeric text throws here. Both
         /// callers catch the exception. A throw partway through leaves the earlier fields already
         /// written into beamDesign.
         /// </summary>
         private void ReadInputs()
         {
-            beamDesign.Fc = double.Parse(txtFc.Text);
-            beamDesign.Fy = double.Parse(txtFy.Text);
-            beamDesign.B = double.Parse(txtB.Text);
-            beamDesign.H = double.Parse(txtH.Text);
-            beamDesign.Cover = double.Parse(txtCover.Text);
-            beamDesign.Mu = double.Parse(txtMu.Text);
-            beamDesign.Vu = double.Parse(txtVu.Text);
+            beamDesign.Fc = ParseDouble(txtFc);
+            beamDesign.Fy = ParseDouble(txtFy);
+            beamDesign.B = ParseDouble(txtB);
+            beamDesign.H = ParseDouble(txtH);
+            beamDesign.Cover = ParseDouble(txtCover);
+            beamDesign.Mu = ParseDouble(txtMu);
+            beamDesign.Vu = ParseDouble(txtVu);
 
-            beamDesign.TopBarDiameter = double.Parse(txtTopBarDia.Text);
+            beamDesign.TopBarDiameter = ParseDouble(txtTopBarDia);
             beamDesign.TopBarQuantity = int.Parse(txtTopBarQty.Text);
-            beamDesign.TopBarDiameter2 = double.Parse(txtTopBarDia2.Text);
+            beamDesign.TopBarDiameter2 = ParseDouble(txtTopBarDia2);
             beamDesign.TopBarQuantity2 = int.Parse(txtTopBarQty2.Text);
-            beamDesign.TopBarDiameter3 = double.Parse(txtTopBarDia3.Text);
+            beamDesign.TopBarDiameter3 = ParseDouble(txtTopBarDia3);
             beamDesign.TopBarQuantity3 = int.Parse(txtTopBarQty3.Text);
 
-            beamDesign.BottomBarDiameter = double.Parse(txtBottomBarDia.Text);
+            beamDesign.BottomBarDiameter = ParseDouble(txtBottomBarDia);
             beamDesign.BottomBarQuantity = int.Parse(txtBottomBarQty.Text);
-            beamDesign.BottomBarDiameter2 = double.Parse(txtBottomBarDia2.Text);
+            beamDesign.BottomBarDiameter2 = ParseDouble(txtBottomBarDia2);
             beamDesign.BottomBarQuantity2 = int.Parse(txtBottomBarQty2.Text);
-            beamDesign.BottomBarDiameter3 = double.Parse(txtBottomBarDia3.Text);
+            beamDesign.BottomBarDiameter3 = ParseDouble(txtBottomBarDia3);
             beamDesign.BottomBarQuantity3 = int.Parse(txtBottomBarQty3.Text);
 
-            beamDesign.ShearBarDiameter = double.Parse(txtShearBarDia.Text);
+            beamDesign.ShearBarDiameter = ParseDouble(txtShearBarDia);
             beamDesign.ShearNumberOfLegs = int.Parse(txtShearLegs.Text);
         }
 
