@@ -248,8 +248,8 @@ namespace torteZa
             double betaP1 = Math.Max(bc1_mm, hc1_mm) / Math.Min(bc1_mm, hc1_mm);
             // Pad 1 always uses the three-sided edge-column perimeter, and Pad 2 the four-sided
             // interior one.
-            double bo_pad1_dim1 = bc1_mm + d_mm;
-            double bo_pad1_dim2 = hc1_mm + d_mm / 2.0;
+            double bo_pad1_dim1 = bc1_mm + d_mm / 2.0;
+            double bo_pad1_dim2 = hc1_mm + d_mm;
             strapPad1Bo = 2.0 * bo_pad1_dim1 + bo_pad1_dim2;
             double pVc1P1 = 0.33 * beta1_beam * Math.Sqrt(fc_MPa);
             double pVc2P1 = (0.17 + 0.33 / betaP1) * beta1_beam * Math.Sqrt(fc_MPa);
@@ -430,9 +430,9 @@ namespace torteZa
             }
             else if (colPosition == 1) // Edge Column
             {
-                // bo = 2(c1 + d) + (c2 + d/2)
-                dim1 = bc1_mm + d_mm;
-                dim2 = hc1_mm + d_mm / 2.0;
+                // bo = 2(c1 + d/2) + (c2 + d)
+                dim1 = bc1_mm + d_mm / 2.0;
+                dim2 = hc1_mm + d_mm;
                 bo_mm = 2.0 * dim1 + dim2;
             }
             else // Corner Column
@@ -704,9 +704,11 @@ namespace torteZa
             // below.
             double As = (0.85 * fc_MPa / fy_MPa) * (1 - Math.Sqrt(1 - 2 * Rn / (0.85 * fc_MPa)));
 
-            // Math.Sqrt of a negative argument gives NaN; that case and any negative ratio return
-            // 0.
-            if (double.IsNaN(As) || As < 0) As = 0;
+            // Math.Sqrt of a negative argument gives NaN, meaning the section cannot resist the
+            // moment; that case returns infinity so the flexure check fails. A negative ratio
+            // returns 0.
+            if (double.IsNaN(As)) return double.PositiveInfinity;
+            if (As < 0) As = 0;
             return As * b * d;
         }
 
