@@ -306,13 +306,9 @@ namespace torteZa
                 cmbCalculatorGroup.SelectedIndexChanged -= CmbCalculatorGroup_SelectedIndexChanged;
                 cmbCalculatorGroup.SelectedIndexChanged += CmbCalculatorGroup_SelectedIndexChanged;
 
-                // When the flexure card's title is in the list, the form opens showing that single
-                // card rather than "All".
-                string current = GetGroupKey(groupFlexure);
-                if (!string.IsNullOrWhiteSpace(current) && cmbCalculatorGroup.Items.Contains(current))
-                    cmbCalculatorGroup.SelectedItem = current;
-                else
-                    cmbCalculatorGroup.SelectedIndex = 0; // 'All'
+                // The form opens on "All", so every card is still attached to the form when
+                // scaling captures its fonts and row sizes at load.
+                cmbCalculatorGroup.SelectedIndex = 0; // 'All'
             }
             finally
             {
