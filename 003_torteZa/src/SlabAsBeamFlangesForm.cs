@@ -34,7 +34,7 @@ namespace torteZa
             InitializeUi();
             HookEvents();
             // This fills the results from the default inputs, because no EditValueChanged has
-            // fired yet. With 500/700/100 the first case gives 1300 mm and the second gives 400
+            // fired yet. With 500/700/100 the first case gives 1300 mm and the second gives 900
             // mm.
             CalculateBf();
         }
@@ -312,13 +312,13 @@ namespace torteZa
 
                     // memoResult2 calculations
                     double fourHf = 4.0 * hf;
-                    // Case 2 is min(hb, 4hf) and does not add bw. For example, min(700, 400)=400.
-                    double bf2 = Math.Min(hb, fourHf);
+                    // Case 2 is bw + min(hb, 4hf). For example, 500 + min(700, 400)=900.
+                    double bf2 = bw + Math.Min(hb, fourHf);
 
                     memoResult2.Text =
                         $"hb = {hb} mm\r\n" +
                         $"4hf = 4*{hf} = {fourHf:N0} mm\r\n\r\n" +
-                        $"bf = min(hb, 4hf)\r\n" +
+                        $"bf = bw + min(hb, 4hf)\r\n" +
                         $"bf = {bf2:N0} mm";
                     lblResultBf2.Text = $"bf = {bf2:N0} mm";
                 }

@@ -199,7 +199,7 @@ namespace torteZa.Tests
             f.Show();
             Type(f, "txtBw", "300", "txtHb", "500", "txtHf", "120");
             Assert.Equal("bf = 1,260 mm", Text(f, "lblResultBf"));  // min(300 + 2·500, 300 + 8·120)
-            Assert.Equal("bf = 480 mm", Text(f, "lblResultBf2"));   // min(500, 4·120)
+            Assert.Equal("bf = 780 mm", Text(f, "lblResultBf2"));   // 300 + min(500, 4·120)
             Assert.EndsWith("bf = min[(bw+2hb),(bw+8hf)]\r\nbf = 1,260 mm", Text(f, "memoResult1"));
 
             Type(f, "txtHf", "-");
