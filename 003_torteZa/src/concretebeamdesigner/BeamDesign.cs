@@ -315,6 +315,7 @@ namespace concretebeamdesigner
             {
                 PhiMn = 0;
                 RhoProvided = 0;
+                IsDesignOK = false;
                 return;
             }
 
@@ -441,6 +442,15 @@ namespace concretebeamdesigner
                         bestDiameter = diameters[i];
                     }
                 }
+            }
+
+            // If even the largest bar needs more than 8, use the largest bar in the count required
+            if (bestArea == 0)
+            {
+                int last = diameters.Length - 1;
+                bestNumber = (int)Math.Ceiling(AsRequired / areas[last]);
+                bestDiameter = diameters[last];
+                bestArea = bestNumber * areas[last];
             }
 
             // Store results
@@ -647,12 +657,17 @@ namespace concretebeamdesigner
             }
             else
             {
-                // Default to 10mm bar at maximum allowed spacing
+                // Default to 10mm bar at the smaller of maximum allowed and required spacing
                 StirrupDiameter = 10; // Default to 10mm
-                StirrupSpacing = MaxAllowedSpacing;
                 AvProvided = areas[1] * NumberOfLegs; // 10mm area * number of legs
-                AvRequired = MinAvS * MaxAllowedSpacing;
-                AvMin = MinAvS * MaxAllowedSpacing;
+                double spacing10 = AvProvided / MinAvS;
+                if (VsRequired > 0)
+                {
+                    spacing10 = Math.Min(spacing10, (AvProvided * Fy * D) / (VsRequired * 1000));
+                }
+                StirrupSpacing = Math.Min(MaxAllowedSpacing, spacing10);
+                AvRequired = Math.Max(MinAvS * StirrupSpacing, (VsRequired * 1000 * StirrupSpacing) / (Fy * D));
+                AvMin = MinAvS * StirrupSpacing;
             }
         }
 
