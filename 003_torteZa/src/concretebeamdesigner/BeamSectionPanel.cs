@@ -21,6 +21,7 @@ namespace concretebeamdesigner
         public BeamSectionPanel()
         {
             DoubleBuffered = true;
+            ResizeRedraw = true;
             BackColor = Color.White;
         }
 
