@@ -15,9 +15,9 @@ namespace concretebeamdesigner
         private const double PHI_FLEXURE = 0.9;
         private const double PHI_SHEAR = 0.75;
         /// <summary>
-        /// BETA1 is a fixed value. Only CalculateRhoMax uses it.
+        /// β1 from fc': 0.85 up to 28 MPa, then 0.05 less per 7 MPa, but not below 0.65.
         /// </summary>
-        private const double BETA1 = 0.85;
+        public double Beta1 => Math.Min(0.85, Math.Max(0.65, 0.85 - 0.05 * (Fc - 28) / 7));
 
         // Beam properties
 
@@ -245,7 +245,7 @@ namespace concretebeamdesigner
 
             // Calculate maximum steel ratio for tension-controlled section
             // This formula assumes a rectangular stress block
-            double Cu = 0.85 * Fc * B * BETA1 * c / Fy;
+            double Cu = 0.85 * Fc * B * Beta1 * c / Fy;
             RhoMax = Cu / (B * D);
         }
 
@@ -326,7 +326,7 @@ namespace concretebeamdesigner
             double a = (AsProvided * Fy) / (0.85 * Fc * B);
 
             // Depth to neutral axis (using simplified rectangular stress block)
-            double c = a / 0.85;
+            double c = a / Beta1;
 
             // Strain in the steel
             double epsilonT = 0.003 * (D - c) / c;

@@ -188,10 +188,11 @@ namespace concretebeamdesigner
                             // 5.8 depends on c being nonzero.
                             double a = (beamDesign.AsProvided * beamDesign.Fy) / (0.85 * beamDesign.Fc * beamDesign.B);
                             // The depth of the compression block is converted to neutral axis
-                            // depth with β1 fixed at 0.85, whatever fc' is. For example, As = 1500
+                            // depth with β1 taken from fc': 0.85 up to 28 MPa, then 0.05 less per
+                            // 7 MPa, but not below 0.65. For example, As = 1500
                             // mm², fy = 420 MPa, fc' = 28 MPa and b = 300 mm give a = 630000 /
                             // 7140 = 88.2 mm and c = 103.8 mm.
-                            double c = a / 0.85;  // β1 = 0.85
+                            double c = a / beamDesign.Beta1;
 
                             // Mn is printed as PhiMn / 0.9, so it comes from the design's stored
                             // capacity with φ taken as 0.9. The a printed above is recomputed here
