@@ -367,6 +367,9 @@ namespace torteZa
                 {
                     // Disconnect
                     etabsIntegration.Disconnect();
+                    // The dropdown entries may hold the wrapper released above, so the list is
+                    // rebuilt with fresh instances.
+                    RefreshETABSInstances();
                     // The disconnect branch turns off every model action and clears the wall list,
                     // so nothing from the old model stays on screen.
                     isETABSConnected = false;
