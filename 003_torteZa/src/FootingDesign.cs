@@ -375,24 +375,24 @@ namespace torteZa
 
             // Non-short-circuit &= runs every TryParse even after an earlier failure, so every
             // field is assigned each time. A failed parse leaves 0 in its field and ok false. With
-            // NumberStyles.Any and invariant culture, '.' is the decimal point and ',' is taken as
-            // a thousands separator, so "1,5" reads as 15.
-            ok &= double.TryParse(txtFootingL.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out L_mm) && L_mm > 0;
-            ok &= double.TryParse(txtFootingB.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out B_mm) && B_mm > 0;
-            ok &= double.TryParse(txtFootingH.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out h_mm) && h_mm > 0;
+            // NumberStyles.Float and invariant culture, '.' is the decimal point and a ',' makes
+            // the entry invalid, so "1,5" is refused rather than read as 15.
+            ok &= double.TryParse(txtFootingL.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out L_mm) && L_mm > 0;
+            ok &= double.TryParse(txtFootingB.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out B_mm) && B_mm > 0;
+            ok &= double.TryParse(txtFootingH.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out h_mm) && h_mm > 0;
             // Zero cover is accepted, while the dimensions above must be strictly positive.
-            ok &= double.TryParse(txtCover.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out cover_mm) && cover_mm >= 0;
-            ok &= double.TryParse(txtBc1.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out bc1_mm) && bc1_mm > 0;
-            ok &= double.TryParse(txtHc1.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out hc1_mm) && hc1_mm > 0;
+            ok &= double.TryParse(txtCover.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out cover_mm) && cover_mm >= 0;
+            ok &= double.TryParse(txtBc1.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out bc1_mm) && bc1_mm > 0;
+            ok &= double.TryParse(txtHc1.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out hc1_mm) && hc1_mm > 0;
 
-            ok &= double.TryParse(txtFc.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out fc_MPa) && fc_MPa > 0;
-            ok &= double.TryParse(txtFy.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out fy_MPa) && fy_MPa > 0;
+            ok &= double.TryParse(txtFc.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fc_MPa) && fc_MPa > 0;
+            ok &= double.TryParse(txtFy.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fy_MPa) && fy_MPa > 0;
             // Column 1 axial load must be positive for the inputs to count as valid.
-            ok &= double.TryParse(txtPu1.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out Pu1_kN) && Pu1_kN > 0;
+            ok &= double.TryParse(txtPu1.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Pu1_kN) && Pu1_kN > 0;
             // Moments are not sign-checked, so zero or negative values are accepted as entered.
-            ok &= double.TryParse(txtMux1.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out Mux1_kNm);
-            ok &= double.TryParse(txtMuy1.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out Muy1_kNm);
-            ok &= double.TryParse(txtQa.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out qa_kPa) && qa_kPa > 0;
+            ok &= double.TryParse(txtMux1.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Mux1_kNm);
+            ok &= double.TryParse(txtMuy1.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Muy1_kNm);
+            ok &= double.TryParse(txtQa.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out qa_kPa) && qa_kPa > 0;
 
             // The unboxing cast relies on InitComboBoxes adding the items as boxed ints. Changing
             // the item type there breaks this cast.
@@ -408,16 +408,16 @@ namespace torteZa
 
             if (!IsIsolated)
             {
-                ok &= double.TryParse(txtBc2.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out bc2_mm) && bc2_mm > 0;
-                ok &= double.TryParse(txtHc2.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out hc2_mm) && hc2_mm > 0;
-                ok &= double.TryParse(txtCol1X.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out col1X_mm) && col1X_mm > 0;
+                ok &= double.TryParse(txtBc2.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out bc2_mm) && bc2_mm > 0;
+                ok &= double.TryParse(txtHc2.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out hc2_mm) && hc2_mm > 0;
+                ok &= double.TryParse(txtCol1X.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out col1X_mm) && col1X_mm > 0;
                 // The spacing box is read as the absolute X position of column 2, not as a
                 // spacing. For combined footings the centre-to-centre spacing is derived further
                 // down as col2X_mm - col1X_mm.
-                ok &= double.TryParse(txtColSpacing.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out col2X_mm) && col2X_mm > 0;
-                ok &= double.TryParse(txtPu2.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out Pu2_kN) && Pu2_kN > 0;
-                ok &= double.TryParse(txtMux2.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out Mux2_kNm);
-                ok &= double.TryParse(txtMuy2.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out Muy2_kNm);
+                ok &= double.TryParse(txtColSpacing.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out col2X_mm) && col2X_mm > 0;
+                ok &= double.TryParse(txtPu2.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Pu2_kN) && Pu2_kN > 0;
+                ok &= double.TryParse(txtMux2.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Mux2_kNm);
+                ok &= double.TryParse(txtMuy2.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Muy2_kNm);
 
                 // Location-specific validation for combined footings
                 if (IsCombined && ok)
@@ -443,8 +443,8 @@ namespace torteZa
             // whatever values they last held.
             if (IsStrap)
             {
-                ok &= double.TryParse(txtStrapBs.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out strapBsInput_mm) && strapBsInput_mm > 0;
-                ok &= double.TryParse(txtStrapHs.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out strapHsInput_mm) && strapHsInput_mm > 0;
+                ok &= double.TryParse(txtStrapBs.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out strapBsInput_mm) && strapBsInput_mm > 0;
+                ok &= double.TryParse(txtStrapHs.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out strapHsInput_mm) && strapHsInput_mm > 0;
             }
 
             return ok;

@@ -338,14 +338,14 @@ namespace torteZa
             // Parsing uses the invariant culture, so the decimal separator is always "." whatever
             // the Windows locale. The &= form still parses every remaining field after one fails.
             // A failed parse leaves that field at 0.
-            ok &= double.TryParse(txtThickness.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out h_mm) && h_mm > 0;
-            ok &= double.TryParse(txtSpanL1.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out L1_mm) && L1_mm > 0;
-            ok &= double.TryParse(txtSpanL2.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out L2_mm) && L2_mm > 0;
-            ok &= double.TryParse(txtCover.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out cover_mm) && cover_mm >= 0;
-            ok &= double.TryParse(txtFc.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out fc_MPa) && fc_MPa > 0;
-            ok &= double.TryParse(txtFy.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out fy_MPa) && fy_MPa > 0;
-            ok &= double.TryParse(txtDeadLoad.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out wD_kPa) && wD_kPa >= 0;
-            ok &= double.TryParse(txtLiveLoad.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out wL_kPa) && wL_kPa >= 0;
+            ok &= double.TryParse(txtThickness.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out h_mm) && h_mm > 0;
+            ok &= double.TryParse(txtSpanL1.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out L1_mm) && L1_mm > 0;
+            ok &= double.TryParse(txtSpanL2.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out L2_mm) && L2_mm > 0;
+            ok &= double.TryParse(txtCover.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out cover_mm) && cover_mm >= 0;
+            ok &= double.TryParse(txtFc.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out fc_MPa) && fc_MPa > 0;
+            ok &= double.TryParse(txtFy.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out fy_MPa) && fy_MPa > 0;
+            ok &= double.TryParse(txtDeadLoad.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out wD_kPa) && wD_kPa >= 0;
+            ok &= double.TryParse(txtLiveLoad.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out wL_kPa) && wL_kPa >= 0;
 
             // The items were added as boxed ints in InitComboBoxes, so the unboxing cast to int
             // matches.
@@ -370,8 +370,8 @@ namespace torteZa
                 panelType = cboPanelType.SelectedIndex;
                 if (panelType < 0) ok = false;
                 hasDropPanel = chkDropPanel.Checked;
-                ok &= double.TryParse(txtColC1.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out c1_mm) && c1_mm > 0;
-                ok &= double.TryParse(txtColC2.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out c2_mm) && c2_mm > 0;
+                ok &= double.TryParse(txtColC1.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out c1_mm) && c1_mm > 0;
+                ok &= double.TryParse(txtColC2.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out c2_mm) && c2_mm > 0;
             }
 
             return ok;

@@ -101,7 +101,7 @@ namespace torteZa.Tests
         }
 
         [Fact]
-        public void Bad_input_clears_the_results_and_grouped_digits_are_read()
+        public void Bad_input_clears_the_results_and_a_comma_is_refused()
         {
             using var f = new FootingDesign();
             Type(f, "txtFootingL", "abc");
@@ -109,9 +109,10 @@ namespace torteZa.Tests
             Assert.Equal("Enter valid inputs", Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text);
             Assert.Contains("Enter valid inputs to see results.", Get<RichTextBox>(f, "txtResults").Text);
 
-            // Invariant culture with NumberStyles.Any takes ',' as a thousands separator.
-            Type(f, "txtFootingL", "2,500");
-            Assert.Equal(2500, Get<double>(f, "L_mm"));
+            // '.' is the decimal point: "2,5" is neither 2.5 nor 25.
+            Type(f, "txtFootingL", "2,5");
+            Assert.False(Get<bool>(f, "calculationValid"));
+            Type(f, "txtFootingL", "2500.0");
             Assert.True(Get<bool>(f, "calculationValid"));
         }
 
