@@ -85,6 +85,9 @@ namespace torteZa.Tests
                 Click(f, "btnExportPDF");
                 Assert.Equal(new[] { "Please ensure all inputs are valid before exporting." }, user.Messages);
             }
+            // '.' is the decimal point: "4,00" is refused, not read as 400.
+            Type(f, "txtWidth", "4,00");
+            Assert.Equal("Enter valid parameters", Status(f));
 
             Click(f, "btnReset");
             Assert.Equal("400", Text(f, "txtWidth"));
@@ -123,6 +126,35 @@ namespace torteZa.Tests
             }
             Assert.True(Pages(path) > 1);
             Assert.Single(Directory.GetFiles(Path.GetTempPath(), "BeamDesign_Preview_*.pdf").Except(previews));
+        }
+
+        [Fact]
+        public void Beam_design_takes_beta1_from_fc_and_sizes_bars_and_stirrups_past_the_tables()
+        {
+            using var f = new ConcreteBeamSectionDesigner();
+            f.Show();
+            var design = Ui.Field<BeamDesign>(f, "beamDesign");
+            Click(f, "btnCalculate");
+            Assert.True(design.IsDesignOK);
+            // No bottom bars after a passing run: nothing carries the moment.
+            Type(f, "txtBottomBarQty", "0");
+            Click(f, "btnCalculate");
+            Assert.False(design.IsDesignOK);
+
+            // β1 = 0.85 − 0.05 · (40 − 28) / 7 above 28 MPa: ρmax = 0.85 · 40 · β1 · 0.375 / 420.
+            Type(f, "txtFc", "40");
+            Click(f, "btnCalculate");
+            Assert.Equal(0.85 * 40 * (0.85 - 0.05 * 12 / 7.0) * 0.375 / 420, design.RhoMax, 9);
+
+            // 1000 x 1500 with no bars given: As,req is over 8 Ø32, and Vu needs stirrups closer than 50 mm.
+            Type(f, "txtFc", "25", "txtB", "1000", "txtH", "1500", "txtMu", "3600", "txtVu", "6000",
+                    "txtTopBarQty", "0", "txtShearBarDia", "0");
+            Click(f, "btnCalculate");
+            Assert.Equal(32, design.BarDiameter);
+            Assert.True(design.AsDesign >= design.AsRequired);
+            Assert.Equal("Ø10", Text(f, "lblShearReinforcement").Substring(0, 3));
+            Assert.True(design.StirrupSpacing < 50);
+            Assert.True(design.AvProvided * design.Fy * design.D / design.StirrupSpacing >= design.VsRequired * 1000);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PdfSharp.Pdf.IO;
@@ -62,6 +63,22 @@ namespace torteZa.Tests
             // Interior column: bo = 2(hc1 + d) + 2(bc1 + d) grows by twice the 50 mm added.
             Type(f, "txtBc1", "450");
             Assert.Equal(bo + 100, Get<double>(f, "bo_mm"), 6);
+        }
+
+        [Fact]
+        public void Edge_column_punches_on_three_sides_and_a_moment_past_the_section_fails_flexure()
+        {
+            using var f = new FootingDesign();
+            Type(f, "txtBc1", "450");
+            Get<ComboBox>(f, "cboColPosition").SelectedIndex = 1;
+            double d = Get<double>(f, "d_mm");
+            // Two sides run from the face at the edge, c1 + d/2 each, and one lies parallel to it, c2 + d.
+            Assert.Equal(2 * (450 + d / 2) + (400 + d), Get<double>(f, "bo_mm"), 6);
+
+            // 2000 kN on 2 m x 2 m, h = 200: Mu = 500 x 0.8² / 2 = 160 kN-m/m, past what d = 117 mm can carry.
+            Type(f, "txtFootingH", "200", "txtPu1", "2000");
+            Assert.False(Get<bool>(f, "flexOK_L"));
+            Assert.EndsWith("[NG]", Get<RichTextBox>(f, "txtResults").Lines.First(l => l.Contains("L-direction:")));
         }
 
         [Fact]
