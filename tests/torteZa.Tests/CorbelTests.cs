@@ -107,9 +107,12 @@ namespace torteZa.Tests
             {
                 Handle = preview =>
                 {
-                    page = Ui.All(preview).OfType<PictureBox>().Single().Image.Size;
-                    Ui.All(preview).OfType<Button>().First(b => b.Text == "Save PDF...").PerformClick();
-                    preview.Close();
+                    try
+                    {
+                        page = Ui.All(preview).OfType<PictureBox>().Single().Image.Size;
+                        Ui.All(preview).OfType<Button>().First(b => b.Text == "Save PDF...").PerformClick();
+                    }
+                    finally { preview.Close(); }
                 }
             })
             {
