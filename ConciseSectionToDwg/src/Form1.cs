@@ -282,13 +282,15 @@ namespace ConciseSectionToDwg
             {
                 foreach (PolygonInstance inst in poly.Instances)
                 {
+                    double rotRad = inst.Rotation * Math.PI / 180.0;
+                    double cosR = Math.Cos(rotRad);
+                    double sinR = Math.Sin(rotRad);
                     foreach (PointF node in poly.Nodes)
                     {
                         // The bounds use the rotated node coordinates plus the instance offset,
                         // so they are in the same world frame that TransformPoints maps from.
-                        double rotRad = inst.Rotation * Math.PI / 180.0;
-                        float wx = (float)(node.X * Math.Cos(rotRad) - node.Y * Math.Sin(rotRad) + inst.X);
-                        float wy = (float)(node.X * Math.Sin(rotRad) + node.Y * Math.Cos(rotRad) + inst.Y);
+                        float wx = (float)(node.X * cosR - node.Y * sinR + inst.X);
+                        float wy = (float)(node.X * sinR + node.Y * cosR + inst.Y);
                         if (wx < minX) minX = wx;
                         if (wy < minY) minY = wy;
                         if (wx > maxXVal) maxXVal = wx;
