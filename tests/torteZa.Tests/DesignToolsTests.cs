@@ -43,6 +43,10 @@ namespace torteZa.Tests
             Assert.Contains("Utilization       =       81.6 %     [OK]", text);
             Assert.Contains("Biaxial Util.     =       95.3 %     [OK]", text);
             Assert.Equal("ADEQUATE", Status(f, "toolStripStatusRight"));
+            // In a sway frame the slender column is magnified too: δs = 1 / (1 − Pu / (0.75 Pc)) for this one column.
+            Ui.Field<CheckBox>(f, "chkBraced").Checked = false;
+            Assert.Contains("Mux_design      =     228.61 kN-m  (= 1.143 x 200.00)", Text(f, "txtResults"));
+            Assert.Contains("Frame type        = Unbraced (Sway)", Text(f, "txtResults"));
 
             string path = Path.Combine(Path.GetTempPath(), "torteZa_column_report.pdf");
             File.Delete(path);

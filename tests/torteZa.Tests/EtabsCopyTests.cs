@@ -68,6 +68,25 @@ namespace torteZa.Tests
         }
 
         [Fact]
+        public void Source_with_only_sub_cases_system_cases_or_no_patterns_leaves_the_destination_as_it_is()
+        {
+            var source = new cOAPI(@"C:\models\Source.EDB");
+            source.SapModel.LoadCases.StaticLinear.SetCase("~LLRF");
+            source.SapModel.LoadCases.StaticLinear.SetCase("EQX (1/8)");
+            var dest = new cOAPI(@"C:\models\Dest.EDB");
+            dest.SapModel.LoadCases.StaticLinear.SetCase("DEAD");
+            dest.SapModel.LoadPatterns.Add("DEAD", eLoadPatternType.Dead, 1, false);
+
+            using (var form = new LoadCasesForm())
+                Assert.Contains("Nothing to Copy", Copy(form, source, dest).Captions);
+            using (var form = new LoadPatternsForm())
+                Assert.Contains("Nothing to Copy", Copy(form, source, dest).Captions);
+
+            Assert.Equal(new[] { "DEAD" }, Names(dest.SapModel.LoadCases.GetNameList));
+            Assert.Equal(new[] { "DEAD" }, Names(dest.SapModel.LoadPatterns.GetNameList));
+        }
+
+        [Fact]
         public void Combinations_are_copied_with_their_case_lists()
         {
             var source = ModelWithCombos(@"C:\models\Source.EDB");
@@ -301,7 +320,7 @@ namespace torteZa.Tests
             using (Ui.UseFormsContext())
             {
                 Click(form, "btnCopy");
-                Ui.PumpUntil(() => boxes.Captions.Contains("Success") || boxes.Captions.Contains("Error"));
+                Ui.PumpUntil(() => boxes.Captions.Intersect(new[] { "Success", "Error", "Nothing to Copy" }).Any());
             }
             boxes.Dispose();
             Assert.DoesNotContain("Error", boxes.Captions);

@@ -45,9 +45,15 @@ namespace torteZa.Tests
             Ui.Field<TextBox>(form, "txtFolderPath").Text = root;
             Ui.Field<NumericUpDown>(form, "numSizeThreshold").Value = 1;
 
+            // While the scan runs, a duplicate search cannot start on the same list.
+            var findDuplicates = Ui.Field<Button>(form, "btnFindDuplicates");
+            var enabledStates = new System.Collections.Generic.List<bool>();
+            findDuplicates.EnabledChanged += (s, e) => enabledStates.Add(findDuplicates.Enabled);
+
             Ui.Field<Button>(form, "btnScan").PerformClick();
             Ui.PumpUntil(() => Status.StartsWith("Scan complete"));
 
+            Assert.Equal(new[] { false, true }, enabledStates);
             Assert.Equal(new[] { "three.bin", "two.bin", "one.bin" }, List.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal("3 MB", List.Items[0].SubItems[2].Text);
         }

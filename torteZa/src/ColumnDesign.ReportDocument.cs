@@ -388,12 +388,12 @@ namespace torteZa
                                 AddCalc("6) Slenderness ratio (Y-axis)", "ry = 0.3b;  kLu/ry = k×Lu/ry", $"ry = 0.3×{b_mm:F0} = {rY:F1} mm;  kLu/ry = {kFactor:F2}×{Lu_mm:F0}/{rY:F1} = {slendernessRatioY:F2} → {(isSlenderY ? "Slender" : "Short")}", "§6.2.5");
 
                                 // ── Moment Magnification ──
-                                if (isBraced && isSlender)
+                                if (isSlender)
                                 {
-                                    // This block prints only for a braced frame that is slender
-                                    // about X. A sway frame or a short column gets no block, and
-                                    // the fixed "7)" and "8)" in the titles then leave a gap in
-                                    // the numbering. Cm is printed as the literal 1.00 and is not
+                                    // This block prints only for a column that is slender about
+                                    // X, braced or sway. A short column gets no block, and the
+                                    // fixed "7)" and "8)" in the titles then leave a gap in the
+                                    // numbering. Cm is printed as the literal 1.00 and is not
                                     // read from a computed value.
                                     AddCalc("7) Moment magnification (δns, X)",
                                         "Cm = max(0.4, 0.6 - 0.4(M1/M2));  Ig = bh³/12; EI = 0.4EcIg/(1+0.6); Pc = π²EI/(kLu)²; δns = max(1, Cm/(1-Pu/(0.75Pc)))",
@@ -402,7 +402,7 @@ namespace torteZa
                                 }
                                 // This uses the same condition for Y. It is independent of the X
                                 // block, so either, both or neither may appear.
-                                if (isBraced && isSlenderY)
+                                if (isSlenderY)
                                 {
                                     AddCalc("8) Moment magnification (δns, Y)",
                                         "Cm = max(0.4, 0.6 - 0.4(M1/M2));  Igy = hb³/12; EI = 0.4EcIgy/(1+0.6); Pc = π²EI/(kLu)²; δns = max(1, Cm/(1-Pu/(0.75Pc)))",

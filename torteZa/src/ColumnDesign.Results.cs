@@ -63,9 +63,8 @@ namespace torteZa
             // = 150 mm.
             sb.AppendLine(string.Format("  Strong axis (h):  r = 0.3h = {0:F1} mm,  kLu/r = {1:F2}  ", 0.3 * h_mm, slendernessRatio) +
                 (isSlender ? "[SLENDER]" : "[SHORT]"));
-            // Amplification lines print only for a slender member in a braced frame. A slender
-            // member in a sway frame shows none.
-            if (isSlender && isBraced)
+            // Amplification lines print for a slender member, in a braced or a sway frame.
+            if (isSlender)
             {
                 sb.AppendLine(string.Format("    delta_ns(x)     = {0,10:F3}", deltaNs));
                 // The bracket shows the two factors behind the design moment: δ = 1.050 and Mu =
@@ -75,7 +74,7 @@ namespace torteZa
 
             sb.AppendLine(string.Format("  Weak axis (b):    r = 0.3b = {0:F1} mm,  kLu/r = {1:F2}  ", 0.3 * b_mm, slendernessRatioY) +
                 (isSlenderY ? "[SLENDER]" : "[SHORT]"));
-            if (isSlenderY && isBraced)
+            if (isSlenderY)
             {
                 sb.AppendLine(string.Format("    delta_ns(y)     = {0,10:F3}", deltaNsY));
                 sb.AppendLine(string.Format("    Muy_design      = {0,10:F2} kN-m  (= {1:F3} x {2:F2})", Muy_design, deltaNsY, Muy_kNm));

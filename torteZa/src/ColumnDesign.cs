@@ -544,9 +544,9 @@ namespace torteZa
             deltaNs = 1.0;
             Mu_design = Mu_kNm;
 
-            // Only braced slender columns are magnified. In every other case Mu_design stays equal
-            // to Mu_kNm.
-            if (isSlender && isBraced)
+            // Every slender column is magnified. For a sway frame the same expression with Cm = 1.0
+            // is δs = 1 / (1 - Pu / (0.75·Pc)) for this one column. A short column keeps Mu_kNm.
+            if (isSlender)
             {
                 double Ig = b_mm * Math.Pow(h_mm, 3) / 12.0;
                 double betaDs = 0.6;  // Conservative: sustained load ratio for gravity-dominant loads
@@ -577,7 +577,7 @@ namespace torteZa
             deltaNsY = 1.0;
             Muy_design = Muy_kNm;
 
-            if (isSlenderY && isBraced)
+            if (isSlenderY)
             {
                 double IgY = h_mm * Math.Pow(b_mm, 3) / 12.0;
                 double betaDsY = 0.6;  // Conservative: sustained load ratio for gravity-dominant loads

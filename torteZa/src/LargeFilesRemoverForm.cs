@@ -76,6 +76,7 @@ namespace torteZa
         private async void ScanFiles()
         {
             btnScan.Enabled = false;
+            btnFindDuplicates.Enabled = false;
             progressBar.Visible = true;
             listViewFiles.Items.Clear();
             largeFiles.Clear();
@@ -107,6 +108,7 @@ namespace torteZa
             {
                 progressBar.Visible = false;
                 btnScan.Enabled = true;
+                btnFindDuplicates.Enabled = true;
             }
         }
 

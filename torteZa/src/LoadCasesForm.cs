@@ -341,6 +341,11 @@ namespace torteZa
                                     }
                                 }
                             }
+                            catch
+                            {
+                                // A busy or stale entry is passed over, and the walk goes on
+                                // with the next.
+                            }
                             finally
                             {
                                 if (bindCtx != null)
@@ -488,6 +493,22 @@ namespace torteZa
                     // so the success message appears whenever they return.
                     try
                     {
+                        // Nothing is deleted unless the source list can be read and holds a case
+                        // that the copy step will not filter out.
+                        int sourceCount = 0;
+                        string[] sourceNames = null;
+                        if (sourceSapModel.LoadCases.GetNameList(ref sourceCount, ref sourceNames) != 0 || sourceNames == null ||
+                            sourceNames.All(n => System.Text.RegularExpressions.Regex.IsMatch(n, @"\([0-9]+/[0-9]+\)") || n.StartsWith("~")))
+                        {
+                            Invoke(new System.Action(() =>
+                            {
+                                HideProgress();
+                                LogMessage("No load cases to copy in source model. Destination model left unchanged.");
+                                MessageBox.Show("No load cases to copy were found in the source model.\n\nThe destination model was left unchanged.",
+                                    "Nothing to Copy", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            }));
+                            return;
+                        }
                         Invoke(new System.Action(() =>
                         {
                             LogMessage("--- Deleting Existing Load Cases ---");
@@ -591,7 +612,8 @@ namespace torteZa
                 int retValue = sourceSapModel.LoadCases.GetNameList(ref numberNames, ref caseNames);
 
                 // A nonzero return, a zero count or a null array all end the copy here with
-                // nothing created, but the deletion step has already run.
+                // nothing created. The copy button checks the list before deleting, so this
+                // is reached only when the source changed in between.
                 if (retValue != 0 || numberNames == 0 || caseNames == null)
                 {
                     Invoke(new System.Action(() => 

@@ -467,6 +467,11 @@ namespace torteZa
                                     }
                                 }
                             }
+                            catch
+                            {
+                                // A busy or stale entry is passed over, and the walk goes on
+                                // with the next.
+                            }
                             finally
                             {
                                 // The session object from rot.GetObject is not released here

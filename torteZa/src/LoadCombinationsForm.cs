@@ -298,6 +298,11 @@ namespace torteZa
                                     }
                                 }
                             }
+                            catch
+                            {
+                                // A busy or stale entry is passed over, and the walk goes on
+                                // with the next.
+                            }
                             finally
                             {
                                 if (bindCtx != null)
@@ -436,6 +441,20 @@ namespace torteZa
                 {
                     try
                     {
+                        // Nothing is deleted when the source list cannot be read.
+                        int sourceCount = 0;
+                        string[] sourceNames = null;
+                        if (sourceSapModel.RespCombo.GetNameList(ref sourceCount, ref sourceNames) != 0)
+                        {
+                            Invoke(new Action(() =>
+                            {
+                                HideProgress();
+                                LogMessage("Source load combinations could not be read. Destination model left unchanged.");
+                                MessageBox.Show("The source model's load combinations could not be read.\n\nThe destination model was left unchanged.",
+                                    "Nothing to Copy", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            }));
+                            return;
+                        }
                         // First, delete all existing load combinations in destination
                         Invoke(new Action(() =>
                         {

@@ -333,6 +333,11 @@ namespace torteZa
                                     }
                                 }
                             }
+                            catch
+                            {
+                                // A busy or stale entry is passed over, and the walk goes on
+                                // with the next.
+                            }
                             finally
                             {
                                 if (bindCtx != null)
@@ -471,6 +476,22 @@ namespace torteZa
                     {
                         try
                         {
+                            // Nothing is deleted unless the source list can be read and holds a
+                            // pattern that the copy step will not filter out.
+                            int sourceCount = 0;
+                            string[] sourceNames = null;
+                            if (sourceSapModel.LoadPatterns.GetNameList(ref sourceCount, ref sourceNames) != 0 || sourceNames == null ||
+                                sourceNames.All(n => System.Text.RegularExpressions.Regex.IsMatch(n, @"\([0-9]+/[0-9]+\)") || n.StartsWith("~")))
+                            {
+                                this.Invoke((Action)(() =>
+                                {
+                                    HideProgress();
+                                    LogMessage("No load patterns to copy in source model. Destination model left unchanged.");
+                                    MessageBox.Show("No load patterns to copy were found in the source model.\n\nThe destination model was left unchanged.",
+                                        "Nothing to Copy", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                }));
+                                return;
+                            }
                             this.Invoke((Action)(() =>
                             {
                                 LogMessage("--- Attempting to Delete Existing Load Patterns ---");

@@ -188,8 +188,8 @@ namespace torteZa
         }
 
         /// <summary>
-        /// Never throws. Any failure during the scan or the fallback yields whatever was collected
-        /// so far, possibly an empty list.
+        /// Never throws. An entry that fails is skipped; any other failure during the scan or the
+        /// fallback yields whatever was collected so far, possibly an empty list.
         /// </summary>
         private List<ETABSInstanceInfo> GetRunningETABSInstances()
         {
@@ -271,6 +271,11 @@ namespace torteZa
                                         });
                                     }
                                 }
+                            }
+                            catch
+                            {
+                                // A busy or stale entry is passed over, and the walk goes on
+                                // with the next.
                             }
                             finally
                             {
